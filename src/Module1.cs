@@ -1,0 +1,3178 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Permissions;
+using System.Threading;
+using UniSoftInterfaces;
+using SecurityManagement;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// These statics keep a fixed address for their whole lifetime, so native code can hold
+	/// pointers to them.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static c.Progress __scrt_native_startup_lock;
+
+	/// <summary>
+	/// DomainUnload uses this as a one-shot flag rather than as a depth.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static int ConstrainedExecutionRegionDepth;
+
+	[FixedAddressValueType]
+	internal static c.Progress _Win_compat_lock;
+
+	[FixedAddressValueType]
+	internal static int DomainUnloadEventHandlerReferenceCount;
+
+	[FixedAddressValueType]
+	internal static c.Progress ExitProcessCallbackHandlerLock;
+
+	[FixedAddressValueType]
+	internal static bool ExitProcessCallbackHandled;
+
+	[FixedAddressValueType]
+	internal static c.Progress ExitProcessCallbackRegistrationLock;
+
+	/// <summary>
+	/// Holds the GCHandle of the lock object as a raw pointer; null means no lock.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static unsafe void* __scrt_onexit_tables_lock;
+
+	/// <summary>
+	/// Serves as the on-exit lock's reference count in AddLockReference and RemoveLockReference.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static int _main_thread_id;
+
+	/// <summary>
+	/// Begin and end of the app-domain exit table, stored encoded with EncodePointer. The size
+	/// counts 4-byte entries.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* __onexitend_app_domain;
+
+	[FixedAddressValueType]
+	internal static uint __exit_list_size_app_domain;
+
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+
+	/// <summary>
+	/// Values passed through EncodePointer must come back through DecodePointer before use as
+	/// addresses.
+	/// </summary>
+	[DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+	[SuppressUnmanagedCodeSecurity]
+	[SecurityCritical]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	public static extern unsafe void* DecodePointer(void* _Ptr);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+	[SuppressUnmanagedCodeSecurity]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[SecurityCritical]
+	public static extern unsafe void* EncodePointer(void* _Ptr);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int RtlInitializeCriticalSectionAndSpinCount(_RTL_CRITICAL_SECTION* param_0, uint param_1, uint param_2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe ATL.CAtlComModule* AtlComModuleConstruct(ATL.CAtlComModule* param_0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void AtlComModuleTerm(ATL.CAtlComModule* param_0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void AtlComModuleDestruct(ATL.CAtlComModule* param_0);
+
+	/// <summary>
+	/// Runtime wrapper entry points use stdcall except FreeNarrowString, APGetSMAChangesCounter and
+	/// APReadWebFile, which are cdecl. A mismatch corrupts the stack in a 32-bit process.
+	/// </summary>
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe _FILETIME* ALGetEventTimeFromItem(CAlarmItem* param_0, int* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int ALWatcherSetTimeout(char* param_0, uint param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int ALWatcherRegister(char* param_0, uint param_1, uint param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe CAlarmItem* ALGetAlarmItem(int param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int ALGetListAlarmSize();
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int ALWatcherDequeueAlarm(char* param_0, CAlarmItem* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int ALWatcherUnregister(char* param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBGetVarName(CVar* param_0, char* param_1, int param_2);
+
+	/// <summary>
+	/// Memory from this malloc must go back to the free declared here; BufferReallocate and
+	/// BufferReset keep that pairing.
+	/// </summary>
+	[DllImport("msvcr120.dll", EntryPoint = "malloc#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* malloc(uint param_0);
+
+	/// <summary>
+	/// AlarmItemDestroy releases alarm item strings with GlobalFree.
+	/// </summary>
+	[DllImport("KERNEL32.dll", EntryPoint = "GlobalAlloc#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* GlobalAlloc(uint param_0, uint param_1);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "GlobalFree#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* GlobalFree(void* param_0);
+
+	[DllImport("msvcr120.dll", EntryPoint = "wcscpy_s#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int wcscpy_s(char* param_0, uint param_1, char* param_2);
+
+	[DllImport("msvcr120.dll", EntryPoint = "wcsncpy_s#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int wcsncpy_s(char* param_0, uint param_1, char* param_2, uint param_3);
+
+	[DllImport("msvcr120.dll", EntryPoint = "wcstombs_s#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int wcstombs_s(uint* param_0, sbyte* param_1, uint param_2, char* param_3, uint param_4);
+
+	[DllImport("msvcr120.dll", EntryPoint = "mbstowcs_s#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int mbstowcs_s(uint* param_0, char* param_1, uint param_2, sbyte* param_3, uint param_4);
+
+	[DllImport("msvcr120.dll", EntryPoint = "_invalid_parameter_noinfo#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _invalid_parameter_noinfo();
+
+	[DllImport("msvcr120.dll", EntryPoint = "memmove#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* memmove(void* param_0, void* param_1, uint param_2);
+
+	[DllImport("msvcr120.dll", EntryPoint = "wcsnlen#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe uint wcsnlen(char* param_0, uint param_1);
+
+	[DllImport("msvcr120.dll", EntryPoint = "_errno#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int* _errno();
+
+	[DllImport("msvcr120.dll", EntryPoint = "_configure_narrow_argv#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void _configure_narrow_argv(sbyte* param_0);
+
+	[DllImport("msvcr120.dll", EntryPoint = "_invoke_watson#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void _invoke_watson(char* param_0, char* param_1, char* param_2, uint param_3, uint param_4);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* @new(uint _Size);
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "_CxxThrowException#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void _CxxThrowException(void* param_0, _s__ThrowInfo* param_1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void DeleteArray(void* param_0, uint param_1);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void @delete(void* _Pt, uint _Size);
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__std_exception_destroy#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void __std_exception_destroy(__std_exception_data* param_0);
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__std_exception_copy#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void __std_exception_copy(__std_exception_data* param_0, __std_exception_data* param_1);
+
+	[DllImport("msvcr120.dll", EntryPoint = "free#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void free(void* _Memory);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBGetValueFromDataSource(int param_0, char* param_1, int param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int DBMoveNextFromDataSource();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* NewArray(uint param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBRequestFromDataSource(int param_0, char* param_1, char* param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void FreeNarrowString(sbyte* param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void StudioMemFree(void* param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe char* MTGetStringSecure(char* param_0, int param_1, CMathValue* param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void UNTaskEnd(int param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int UNTaskInit(char* param_0, HWND__* param_1, uint param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int UNExecuteStringBlock(char** param_0, int param_1, char** param_2, int param_3);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int MTExecuteBlock2(sbyte** param_0, int param_1, CMathValue* param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void UNWriteStringAsUser(CVar* param_0, char* param_1, int param_2, char* param_3, char* param_4, int param_5);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int UNGetMessageBlock(CUniMessage* param_0, int param_1, int param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int UNGetVarsInStringBlock(char** param_0, int param_1, CVar** param_2, int* param_3);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int UNPrepareEventBlock(int param_0, CVar* param_1, CUniMessage* param_2, int param_3, int param_4);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void UNMakeMessage(CUniMessage* param_0, int param_1, uint param_2, ushort param_3, uint param_4, int param_5, HWND__* param_6);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int MTCompileBlock(char** param_0, int param_1, sbyte** param_2, int* param_3, CVar** param_4, int* param_5);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void DeleteArray(void* param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBGetVar(CVar* param_0, char* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int APGetInt(char* param_0, char* param_1, int param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern uint APGetSMAChangesCounter();
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int APReadWebFile(char* param_0, byte** param_1);
+
+	[DllImport("msvcr120.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int _wtoi(char* param_0);
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxUnregisterExceptionObject#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void __CxxUnregisterExceptionObject(void* param_0, int param_1);
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxQueryExceptionSize#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int __CxxQueryExceptionSize();
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxDetectRethrow#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __CxxDetectRethrow(void* param_0);
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxRegisterExceptionObject#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __CxxRegisterExceptionObject(void* param_0, void* param_1);
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxExceptionFilter#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __CxxExceptionFilter(void* param_0, void* param_1, int param_2, void* param_3);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "LoadLibraryW#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe HINSTANCE__* LoadLibraryW(char* param_0);
+
+	[DllImport("msvcr120.dll", EntryPoint = "wcsncat_s#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int wcsncat_s(char* param_0, uint param_1, char* param_2, uint param_3);
+
+	[DllImport("msvcr120.dll", EntryPoint = "wcscat_s#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int wcscat_s(char* param_0, uint param_1, char* param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBSaveTagLModified#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int DBSaveTagLModified(int param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBSetTagWebRemote#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int DBSetTagWebRemote(int param_0, int param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBSetTagDesc#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBSetTagDesc(int param_0, char* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBSetTagType#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int DBSetTagType(int param_0, int param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBClassFindName#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBClassFindName(char* param_0, int* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBSetTagSize#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int DBSetTagSize(int param_0, int param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBBaseInsertName#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBBaseInsertName(char* param_0, int* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBInsertName#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBInsertName(char* param_0, int* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNGetMaxTags#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int UNGetMaxTags();
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNGetRealDatabaseSize#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int UNGetRealDatabaseSize();
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBIsNameValid#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBIsNameValid(char* param_0, int param_1, HWND__* param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBAddressTag#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int DBAddressTag(char* param_0, int* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBSetEdit#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int DBSetEdit(int param_0, DataBaseType param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNSetTimeStamp#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int UNSetTimeStamp(CVar* param_0, _FILETIME* param_1, int param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNGetTimeStamp#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void UNGetTimeStamp(CVar* param_0, _FILETIME* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNSetQuality#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int UNSetQuality(CVar* param_0, ushort param_1, int param_2);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNGetQuality#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe ushort UNGetQuality(CVar* param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNReadStringBlock#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void UNReadStringBlock(CVar* param_0, int param_1, char** param_2, int param_3, ushort* param_4, _FILETIME* param_5);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "UNWriteStringAsUserExt#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void UNWriteStringAsUserExt(CVar* param_0, char* param_1, int param_2, char* param_3, char* param_4, _FILETIME* param_5, ushort* param_6);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern int UNGetNumMessages(int param_0);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "DBGetVarBlock#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void DBGetVarBlock(CVar* param_0, int param_1, char** param_2);
+
+	/// <summary>
+	/// The character is marshalled as a 16-bit value to match the native wide char.
+	/// </summary>
+	[DllImport("msvcr120.dll", EntryPoint = "wcschr#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe char* NativeWcschr(char* param_0, [MarshalAs(UnmanagedType.U2)] char param_1);
+
+	[DllImport("msvcr120.dll", EntryPoint = "_wcsicmp#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int _wcsicmp(char* param_0, char* param_1);
+
+	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int TRGetSamplesBuffer(char* param_0, _FILETIME* param_1, _FILETIME* param_2, int param_3, int param_4, int param_5, int* param_6, byte** param_7);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void* _getFiberPtrId();
+
+	[DllImport("msvcr120.dll", EntryPoint = "_cexit#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _cexit();
+
+	[DllImport("KERNEL32.dll", EntryPoint = "Sleep#METADATA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void Sleep(uint param_0);
+
+	[DllImport("msvcr120.dll", EntryPoint = "abort#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void abort();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void __security_init_cookie();
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__FrameUnwindFilter#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* param_0);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _Init_thread_wait_v2();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _Init_thread_notify();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _Init_thread_unlock();
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void _Init_thread_lock();
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__current_exception_context#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void** __current_exception_context();
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "terminate#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern void terminate();
+
+	[DllImport("VCRUNTIME140.dll", EntryPoint = "__current_exception#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void** __current_exception();
+
+	/// <summary>
+	/// Byte copy that checks its arguments first. A zero count succeeds before any pointer check,
+	/// so null pointers are accepted when there is nothing to copy. A null pointer or a destination
+	/// smaller than count sets errno, calls the CRT invalid-parameter handler and returns the code
+	/// just set.
+	/// </summary>
+	internal static unsafe int memmove_secure(void* destination, uint destination_size, void* source, uint count)
+	{
+		int result;
+		if (count == 0u)
+		{
+			result = 0;
+		}
+		else if (destination == null)
+		{
+			*_errno() = 22;
+			_invalid_parameter_noinfo();
+			result = 22;
+		}
+		else if (source == null)
+		{
+			*_errno() = 22;
+			_invalid_parameter_noinfo();
+			result = 22;
+		}
+		else if (destination_size < count)
+		{
+			*_errno() = 34;
+			_invalid_parameter_noinfo();
+			result = 34;
+		}
+		else
+		{
+			// memmove keeps overlapping ranges intact.
+			memmove(destination, source, count);
+			result = 0;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Copies source into destination, truncating to destination_size - 1 characters when it does
+	/// not fit. Sizes count wide characters, so size 8 and a 10-character source keeps the first 7
+	/// characters.
+	/// </summary>
+	internal static unsafe int _tcscpy_secure(char* destination, uint destination_size, char* source)
+	{
+		char* b = source;
+		if (*(short*)source != 0)
+		{
+			do
+			{
+				b = (char*)((nint)b + 2);
+			}
+			while (*(short*)b != 0);
+		}
+		// A length below destination_size leaves room for the terminator and takes the plain
+		// wcscpy_s path.
+		if (!((nuint)((nint)b - (nint)source >> 1) < destination_size))
+		{
+			uint num = destination_size - 1u;
+			int result;
+			if (num >= destination_size)
+			{
+				result = wcsncpy_s(destination, destination_size, source, destination_size - 1u);
+				*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+			}
+			else
+			{
+				result = wcsncpy_s(destination, destination_size, source, num);
+				*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+			}
+			*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+			return result;
+		}
+		int result2 = wcscpy_s(destination, destination_size, source);
+		*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+		return result2;
+	}
+
+	/// <summary>
+	/// CMyBuffer layout: +4 growth granularity, +8 length, +12 capacity, +16 data pointer, +20
+	/// inline storage of 256 bytes. A data pointer equal to b + 20 means inline storage. Pointers
+	/// are held in 32-bit fields, so this layout holds only in a 32-bit process.
+	/// </summary>
+	internal static unsafe void BufferReset(CMyBuffer* b)
+	{
+		// Heap data came from malloc in BufferReallocate and is returned through the matching
+		// free.
+		if (*(int*)((nint)b + 16) != 0 && !(*(int*)((nint)b + 16) == (nint)b + 20))
+		{
+			free((void*)*(int*)((nint)b + 16));
+		}
+		*(int*)((nint)b + 16) = 0;
+		*(int*)((nint)b + 12) = 0;
+		*(int*)((nint)b + 8) = 0;
+		*(int*)((nint)b + 16) = (int)((nint)b + 20);
+		*(int*)((nint)b + 12) = 256;
+		*(int*)((nint)b + 8) = 0;
+	}
+
+	internal static unsafe void BufferClear(CMyBuffer* b)
+	{
+		*(int*)((nint)b + 8) = 0;
+	}
+
+	/// <summary>
+	/// Bytes between the old length and the capacity keep whatever the storage already held.
+	/// </summary>
+	internal static unsafe void BufferSetFull(CMyBuffer* b)
+	{
+		*(int*)((nint)b + 8) = *(int*)((nint)b + 12);
+	}
+
+	internal static unsafe uint BufferGetLength(CMyBuffer* b)
+	{
+		return (uint)(*(int*)((nint)b + 8));
+	}
+
+	internal static unsafe uint BufferGetCapacity(CMyBuffer* b)
+	{
+		return (uint)(*(int*)((nint)b + 12));
+	}
+
+	/// <summary>
+	/// Reads the same field as BufferGetLength.
+	/// </summary>
+	internal static unsafe uint BufferGetSize(CMyBuffer* b)
+	{
+		return (uint)(*(int*)((nint)b + 8));
+	}
+
+	internal static unsafe byte* BufferGetData(CMyBuffer* b)
+	{
+		return (byte*)*(int*)((nint)b + 16);
+	}
+
+	internal static unsafe CMyBuffer* BufferAppend(CMyBuffer* b, af* val)
+	{
+		lf(b, val);
+		return b;
+	}
+
+	/// <summary>
+	/// Removes dwCount bytes at dwIndex and shifts the tail down. Returns 0 with no change when
+	/// dwIndex is at or past the length or dwCount is 0. The count is clipped to the end. With
+	/// length 10, delete(7, 5) removes 3 bytes and moves nothing, while delete(2, 3) moves bytes
+	/// 5..9 to 2..6 and leaves length 7.
+	/// </summary>
+	internal static unsafe int BufferDelete(CMyBuffer* b, uint dwIndex, uint dwCount)
+	{
+		if (dwIndex < *(int*)((nint)b + 8) && dwCount != 0u)
+		{
+			if (dwIndex + dwCount > *(int*)((nint)b + 8))
+			{
+				dwCount = (uint)(*(int*)((nint)b + 8)) - dwIndex;
+			}
+			uint num = (uint)(*(int*)((nint)b + 8)) - dwIndex - dwCount;
+			if (num > 0u)
+			{
+				// memmove is used because source and destination overlap.
+				memmove((void*)(*(int*)((nint)b + 16) + (int)dwIndex), (void*)(*(int*)((nint)b + 16) + (int)dwIndex + (int)dwCount), num);
+			}
+			*(int*)((nint)b + 8) = *(int*)((nint)b + 8) - (int)dwCount;
+			return 1;
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// Rounds dwSize up to a multiple of the granularity at +4, and sizes at or below it get
+	/// exactly one granule. With granularity 256: 100 gives 256, 512 stays 512 and 600 gives 768.
+	/// The granularity must be nonzero whenever dwSize exceeds it, because it is used as a divisor.
+	/// </summary>
+	internal static unsafe int BufferReallocate(CMyBuffer* b, uint dwSize)
+	{
+		uint num = dwSize;
+		if (dwSize > *(int*)((nint)b + 4))
+		{
+			uint num2 = dwSize % (uint)(*(int*)((nint)b + 4));
+			if (num2 > 0u)
+			{
+				num = (uint)(*(int*)((nint)b + 4)) - num2 + dwSize;
+			}
+		}
+		else
+		{
+			num = (uint)(*(int*)((nint)b + 4));
+		}
+		byte* ptr = (byte*)malloc(num);
+		// On failure the buffer is left as it was and 0 is returned.
+		if (ptr == null)
+		{
+			return 0;
+		}
+		if (*(int*)((nint)b + 16) != 0)
+		{
+			// Only the current length is carried over. dwSize must be at least that length, or
+			// memmove_secure refuses the copy.
+			if ((uint)(*(int*)((nint)b + 8)) > 0u)
+			{
+				memmove_secure((void*)ptr, num, (void*)*(int*)((nint)b + 16), (uint)(*(int*)((nint)b + 8)));
+			}
+			// The inline storage at +20 is part of the buffer object and never goes to free.
+			if (!(*(int*)((nint)b + 16) == (nint)b + 20))
+			{
+				free((void*)*(int*)((nint)b + 16));
+			}
+		}
+		*(int*)((nint)b + 12) = (int)num;
+		*(int*)((nint)b + 16) = (int)ptr;
+		return 1;
+	}
+
+	/// <summary>
+	/// Empties the four embedded strings at +76, +216, +356 and +496, each 140 bytes with the af
+	/// layout. Their heap buffers go back through GlobalFree, so they must come from GlobalAlloc.
+	/// Pointers and capacities are zeroed, so a second call frees nothing.
+	/// </summary>
+	internal static unsafe void AlarmItemDestroy(CAlarmItem* b)
+	{
+		if (*(int*)((nint)b + 76 + 132) != 0)
+		{
+			GlobalFree((void*)*(int*)((nint)b + 76 + 132));
+		}
+		*(short*)((nint)b + 76 + 4) = 0;
+		*(int*)((nint)b + 76 + 132) = 0;
+		*(int*)((nint)b + 76 + 136) = 0;
+		if (*(int*)((nint)b + 216 + 132) != 0)
+		{
+			GlobalFree((void*)*(int*)((nint)b + 216 + 132));
+		}
+		*(short*)((nint)b + 216 + 4) = 0;
+		*(int*)((nint)b + 216 + 132) = 0;
+		*(int*)((nint)b + 216 + 136) = 0;
+		if (*(int*)((nint)b + 356 + 132) != 0)
+		{
+			GlobalFree((void*)*(int*)((nint)b + 356 + 132));
+		}
+		*(short*)((nint)b + 356 + 4) = 0;
+		*(int*)((nint)b + 356 + 132) = 0;
+		*(int*)((nint)b + 356 + 136) = 0;
+		if (*(int*)((nint)b + 496 + 132) != 0)
+		{
+			GlobalFree((void*)*(int*)((nint)b + 496 + 132));
+		}
+		*(short*)((nint)b + 496 + 4) = 0;
+		*(int*)((nint)b + 496 + 132) = 0;
+		*(int*)((nint)b + 496 + 136) = 0;
+	}
+
+	internal static unsafe void RegisterExitCleanup()
+	{
+		_atexit_m((delegate*<void>)(&lp));
+	}
+
+	/// <summary>
+	/// af layout: a heap pointer at +132, null while the 64-character inline buffer at +4 is in
+	/// use, and the heap capacity at +136. The scan is bounded by that capacity; when no terminator
+	/// lies inside it, an unbounded scan gives the length.
+	/// </summary>
+	internal static unsafe int StringGetLength(af* b)
+	{
+		int num;
+		if (*(int*)((nint)b + 132) == 0)
+		{
+			num = 64;
+		}
+		else
+		{
+			num = *(int*)((nint)b + 136);
+		}
+		char* ptr;
+		if (*(int*)((nint)b + 132) != 0)
+		{
+			ptr = (char*)*(int*)((nint)b + 132);
+		}
+		else
+		{
+			ptr = (char*)((nint)b + 4);
+		}
+		uint result;
+		long num2 = wcsnlen(ptr, (uint)num);
+		if (num2 >= (long)(ulong)(uint)num)
+		{
+			char* ptr2 = ptr;
+			if (*(short*)ptr != 0)
+			{
+				do
+				{
+					ptr2 = (char*)((nint)ptr2 + 2);
+				}
+				while (*(short*)ptr2 != 0);
+			}
+			result = (uint)(int)((nint)ptr2 - (nint)ptr >> 1);
+		}
+		else
+		{
+			result = (uint)num2;
+		}
+		return (int)result;
+	}
+
+	internal static unsafe void* AllocateAligned(uint _Bytes)
+	{
+		uint num = _Bytes + 35u;
+		// A request within 35 of the uint limit wraps the padded size and lands here.
+		if (num <= _Bytes)
+		{
+			kc();
+		}
+		uint num2 = (uint)@new(num);
+		// A failed allocation ends in _invoke_watson instead of returning null.
+		if (num2 == 0)
+		{
+			_invoke_watson(null, null, null, 0u, 0u);
+		}
+		// The gap between the raw and the aligned address is always 4 to 35 bytes, which is the
+		// range the deallocation paths check.
+		uint num3 = num2 + 35u & 0xFFFFFFE0u;
+		*(uint*)(num3 - 4) = num2;
+		return (void*)num3;
+	}
+
+	internal static unsafe void WideStringDestroy(std.ah* b)
+	{
+	}
+
+	internal static unsafe void BxtyDestroy(std.ai._Bxty* b)
+	{
+	}
+
+	/// <summary>
+	/// A capacity above 7 at +20 means the characters live in a heap block whose pointer is at +0;
+	/// 7 is the inline capacity that WideStringInit sets. After tidying, the string is empty and
+	/// inline again, so a second call frees nothing.
+	/// </summary>
+	internal static unsafe void WideStringTidy(std.ae* b)
+	{
+		if (*(uint*)((nint)b + 20) > 7u)
+		{
+			WideCharDeallocate((std.aj*)b, (char*)*(int*)b, (uint)(*(int*)((nint)b + 20)));
+		}
+		*(int*)((nint)b + 16) = 0;
+		*(int*)((nint)b + 20) = 7;
+		*(short*)b = 0;
+	}
+
+	internal static unsafe void WideStringInit(std.ae* b)
+	{
+		*(int*)((nint)b + 16) = 0;
+		*(int*)((nint)b + 20) = 7;
+		*(short*)b = 0;
+	}
+
+	internal static unsafe char* WideCharAllocate(std.aj* _Al, uint* _Capacity)
+	{
+		*(int*)_Capacity = *(int*)_Capacity + 1;
+		uint num = (uint)(*(int*)_Capacity);
+		// Counts above 0x7FFFFFFF would overflow when doubled into a byte size.
+		if (num > 2147483647u)
+		{
+			kc();
+		}
+		uint num2 = num << 1;
+		void* ptr;
+		if (num2 == 0)
+		{
+			ptr = null;
+		}
+		else if (num2 >= 4096u)
+		{
+			ptr = AllocateAligned(num2);
+		}
+		else
+		{
+			ptr = @new(num2);
+		}
+		*(int*)_Capacity = *(int*)_Capacity + -1;
+		return (char*)ptr;
+	}
+
+	internal static unsafe void WideCharDeallocate(std.aj* _Al, char* _Old_ptr, uint _Capacity)
+	{
+		uint num = _Capacity * 2u + 2u;
+		void* ptr = (void*)_Old_ptr;
+		if (num >= 4096u)
+		{
+			num += 35u;
+			uint num2 = *(uint*)((nint)_Old_ptr - 4);
+			// The stored raw pointer must lie 4 to 35 bytes below the block. Any other distance
+			// stops the process through _invoke_watson.
+			if (!((nuint)((nint)_Old_ptr - (int)num2 - 4) > unchecked((nuint)31)))
+			{
+				ptr = (void*)num2;
+			}
+			else
+			{
+				_invoke_watson(null, null, null, 0u, 0u);
+			}
+		}
+		@delete(ptr, num);
+	}
+
+	/// <summary>
+	/// Bit 0 of A_0 also frees the 12-byte vector object. The strings its elements point to are
+	/// never freed here.
+	/// </summary>
+	internal static unsafe void* StringVectorDeletingDestroy(std.be* b, uint A_0)
+	{
+		StringVectorTidy(b);
+		if ((A_0 & 1u) != 0u)
+		{
+			@delete((void*)b, 12u);
+		}
+		return (void*)b;
+	}
+
+	/// <summary>
+	/// pszValue must hold at least 1025 wide characters, the length passed to MTGetStringSecure.
+	/// </summary>
+	internal static unsafe char* MathValueToString(a.ag* pszValue, CMathValue* pValue)
+	{
+		return MTGetStringSecure((char*)pszValue, 1025, pValue);
+	}
+
+	internal static unsafe void MathValueVectorDestroy(std.bg* b)
+	{
+		MathValueVectorTidy(b);
+	}
+
+	internal static unsafe void IntVectorDestroy(std.bh* b)
+	{
+		IntVectorTidy(b);
+	}
+
+	internal static unsafe void VarVectorDestroy(std.bi* b)
+	{
+		VarVectorTidy(b);
+	}
+
+	internal static unsafe void VarPtrVectorDestroy(std.bj* b)
+	{
+		VarPtrVectorTidy(b);
+	}
+
+	internal static unsafe void AnsiPtrVectorDestroy(std.bk* b)
+	{
+		AnsiPtrVectorTidy(b);
+	}
+
+	internal static unsafe void WidePtrVectorDestroy(std.bl* b)
+	{
+		WidePtrVectorTidy(b);
+	}
+
+	internal static unsafe void MessageVectorDestroy(std.bm* b)
+	{
+		MessageVectorTidy(b);
+	}
+
+	/// <summary>
+	/// Vector layout is first, last and end pointers at offsets 0, 4 and 8, with 2088-byte
+	/// elements. Counts are byte distances divided by that width, so last - first = 6264 means 3
+	/// elements.
+	/// </summary>
+	internal static unsafe void MathValueVectorResize(std.bg* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2088);
+		// Shrinking only moves last back; the dropped elements are not destroyed.
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 2088 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			// Growth beyond capacity goes to nv. Growth within capacity fills the new slots in
+			// place after last.
+			if (_Newsize > (uint)((*(int*)((nint)b + 8) - *(int*)b) / 2088))
+			{
+				nv(b, _Newsize, _Val);
+			}
+			else
+			{
+				CMathValue* ptr = (CMathValue*)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)nw(ptr, _Newsize - num, (std.bn*)b);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Same resize rules with 4-byte int elements.
+	/// </summary>
+	internal static unsafe void IntVectorResize(std.bh* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 4 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
+			{
+				nx(b, _Newsize, _Val);
+			}
+			else
+			{
+				int* ptr = (int*)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)ny(ptr, _Newsize - num, (std.bo*)b);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Same resize rules with 10-byte CVar elements.
+	/// </summary>
+	internal static unsafe void VarVectorResize(std.bi* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 10);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 10 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)((*(int*)((nint)b + 8) - *(int*)b) / 10))
+			{
+				nz(b, _Newsize, _Val);
+			}
+			else
+			{
+				CVar* ptr = (CVar*)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)oa(ptr, _Newsize - num, (std.bp*)b);
+			}
+		}
+	}
+
+	internal static unsafe void VarPtrVectorResize(std.bj* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 4 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
+			{
+				ob(b, _Newsize, _Val);
+			}
+			else
+			{
+				CVar** ptr = (CVar**)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)oc(ptr, _Newsize - num, (std.bq*)b);
+			}
+		}
+	}
+
+	internal static unsafe void AnsiPtrVectorResize(std.bk* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 4 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
+			{
+				od(b, _Newsize, _Val);
+			}
+			else
+			{
+				sbyte** ptr = (sbyte**)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)oe(ptr, _Newsize - num, (std.br*)b);
+			}
+		}
+	}
+
+	internal static unsafe void WidePtrVectorResize(std.bl* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 4 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
+			{
+				of(b, _Newsize, _Val);
+			}
+			else
+			{
+				char** ptr = (char**)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)og(ptr, _Newsize - num, (std.bs*)b);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Same resize rules with 36-byte CUniMessage elements.
+	/// </summary>
+	internal static unsafe void MessageVectorResize(std.bm* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 36);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 36 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)((*(int*)((nint)b + 8) - *(int*)b) / 36))
+			{
+				oh(b, _Newsize, _Val);
+			}
+			else
+			{
+				CUniMessage* ptr = (CUniMessage*)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)oi(ptr, _Newsize - num, (std.bt*)b);
+			}
+		}
+	}
+
+	internal static unsafe void StringVectorResize(std.be* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 4 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
+			{
+				oj(b, _Newsize, _Val);
+			}
+			else
+			{
+				char** ptr = (char**)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)ok(ptr, _Newsize - num, (std.bu*)b);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Frees the array by its capacity (end minus first, in whole 2088-byte elements), not by its
+	/// size. Blocks of 4096 bytes or more came from AllocateAligned, so the raw pointer stored
+	/// below them is what gets deleted. All three pointers are nulled, so a second call does
+	/// nothing, and elements are never destroyed. Example: capacity 2 is 4176 bytes and takes the
+	/// aligned path.
+	/// </summary>
+	internal static unsafe void MathValueVectorTidy(std.bg* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) / 2088 * 2088);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	/// <summary>
+	/// Same release rules as MathValueVectorTidy, with 4-byte int elements.
+	/// </summary>
+	internal static unsafe void IntVectorTidy(std.bh* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	/// <summary>
+	/// Same release rules with 10-byte CVar elements. Capacity 410 is 4100 bytes and takes the
+	/// aligned path.
+	/// </summary>
+	internal static unsafe void VarVectorTidy(std.bi* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) / 10 * 10);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	internal static unsafe void VarPtrVectorTidy(std.bj* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	internal static unsafe void AnsiPtrVectorTidy(std.bk* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	internal static unsafe void WidePtrVectorTidy(std.bl* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	/// <summary>
+	/// Same release rules with 36-byte CUniMessage elements. Capacity 114 is 4104 bytes and takes
+	/// the aligned path.
+	/// </summary>
+	internal static unsafe void MessageVectorTidy(std.bm* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) / 36 * 36);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	/// <summary>
+	/// Elements are char pointers. Only the pointer array is released, never the strings it points
+	/// to.
+	/// </summary>
+	internal static unsafe void StringVectorTidy(std.be* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	internal static unsafe void MathValueAllocatorDestroy(std.cg* b)
+	{
+	}
+
+	internal static unsafe void WideCharAllocatorDestroy(std.cf* b)
+	{
+	}
+
+	internal static unsafe void IntAllocatorDestroy(std.ce* b)
+	{
+	}
+
+	/// <summary>
+	/// Releases the block still held by the guard at +4, whose capacity in elements is at +8. A
+	/// guard whose pointer is null frees nothing, and the aligned-block rule of the tidy functions
+	/// applies.
+	/// </summary>
+	internal static unsafe void MathValueReallocGuardRelease(std.bg._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) * 2088);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	/// <summary>
+	/// Frees the old array by its capacity, then adopts _Newvec with size and capacity given in
+	/// elements. Old elements are neither copied nor destroyed here. _Newvec must not be the
+	/// current array, because that block is freed first.
+	/// </summary>
+	internal static unsafe void MathValueVectorChangeArray(std.bg* b, CMathValue* _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) / 2088 * 2088);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 2088 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 2088 + (nint)_Newvec);
+	}
+
+	internal static unsafe void IntReallocGuardRelease(std.bh._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) << 2);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void IntVectorChangeArray(std.bh* b, int* _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 4 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
+	}
+
+	internal static unsafe void VarReallocGuardRelease(std.bi._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) * 10);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void VarVectorChangeArray(std.bi* b, CVar* _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) / 10 * 10);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 10 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 10 + (nint)_Newvec);
+	}
+
+	internal static unsafe void VarPtrReallocGuardRelease(std.bj._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) << 2);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void VarPtrVectorChangeArray(std.bj* b, CVar** _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 4 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
+	}
+
+	internal static unsafe void AnsiPtrReallocGuardRelease(std.bk._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) << 2);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void AnsiPtrVectorChangeArray(std.bk* b, sbyte** _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 4 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
+	}
+
+	internal static unsafe void WidePtrReallocGuardRelease(std.bl._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) << 2);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void WidePtrVectorChangeArray(std.bl* b, char** _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 4 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
+	}
+
+	internal static unsafe void MessageReallocGuardRelease(std.bm._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) * 36);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void MessageVectorChangeArray(std.bm* b, CUniMessage* _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) / 36 * 36);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 36 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 36 + (nint)_Newvec);
+	}
+
+	internal static unsafe void StringReallocGuardRelease(std.be._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) << 2);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void StringVectorChangeArray(std.be* b, char** _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2 << 2);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 4 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
+	}
+
+	/// <summary>
+	/// Appends up to count characters of source. If the result plus terminator would not fit, the
+	/// all-ones count makes wcsncat_s copy as much of source as fits instead of failing. Example:
+	/// size 10, "ABCDE", count 6 with "123456" needs 11 slots, so the result is "ABCDE1234".
+	/// </summary>
+	internal static unsafe int _tcsncat_secure(char* destination, uint destination_size, char* source, uint count)
+	{
+		uint num = 0u;
+		long num2 = wcsnlen(destination, destination_size);
+		char* ptr;
+		if (num2 >= destination_size)
+		{
+			ptr = destination;
+			if (*(short*)destination != 0)
+			{
+				do
+				{
+					ptr = (char*)((nint)ptr + 2);
+				}
+				while (*(short*)ptr != 0);
+			}
+			num = (uint)(int)((nint)ptr - (nint)destination >> 1);
+		}
+		else
+		{
+			num = (uint)num2;
+		}
+		if (num + count >= destination_size)
+		{
+			int result = wcsncat_s(destination, destination_size, source, 0xFFFFFFFFu);
+			*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+			return result;
+		}
+		int result2 = wcsncat_s(destination, destination_size, source, count);
+		*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+		return result2;
+	}
+
+	/// <summary>
+	/// Appends source, or only its first destination_size - length - 1 characters when the whole of
+	/// it plus a terminator would not fit. Sizes count wide characters. Example: size 8, "ABCD"
+	/// plus "XYZW" needs 9 slots, so 3 characters go in and the result is "ABCDXYZ".
+	/// </summary>
+	internal static unsafe int _tcscat_secure(char* destination, uint destination_size, char* source)
+	{
+		int result = 0;
+		char* ptr = source;
+		if (*(short*)source != 0)
+		{
+			do
+			{
+				ptr = (char*)((nint)ptr + 2);
+			}
+			while (*(short*)ptr != 0);
+		}
+		uint num = (uint)(int)((nint)ptr - (nint)source >> 1);
+		uint num6;
+		// wcsnlen stops at destination_size. When no terminator is found inside that range, an
+		// unbounded scan gives the length.
+		long num2 = wcsnlen(destination, destination_size);
+		if (num2 >= destination_size)
+		{
+			char* ptr2 = destination;
+			if (*(short*)destination != 0)
+			{
+				do
+				{
+					ptr2 = (char*)((nint)ptr2 + 2);
+				}
+				while (*(short*)ptr2 != 0);
+			}
+			num6 = (uint)(int)((nint)ptr2 - (nint)destination >> 1);
+		}
+		else
+		{
+			num6 = (uint)num2;
+		}
+		uint num3 = 0u;
+		if (num6 + num >= destination_size)
+		{
+			long num4 = wcsnlen(destination, destination_size);
+			if (num4 >= destination_size)
+			{
+				char* ptr3 = destination;
+				if (*(short*)destination != 0)
+				{
+					do
+					{
+						ptr3 = (char*)((nint)ptr3 + 2);
+					}
+					while (*(short*)ptr3 != 0);
+				}
+				num3 = (uint)(int)((nint)ptr3 - (nint)destination >> 1);
+			}
+			else
+			{
+				num3 = (uint)num4;
+			}
+			long num5 = (long)destination_size - num3 + -1L;
+			// With no room left nothing is appended and the result stays 0.
+			if (num5 > 0)
+			{
+				result = _tcsncat_secure(destination, destination_size, source, (uint)num5);
+			}
+			*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+		}
+		else
+		{
+			int result2 = wcscat_s(destination, destination_size, source);
+			*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
+			result = result2;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Always reports the lock as not taken, whatever nTimeout is; TagAccessUnlock does nothing.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessLock(ITagAccess* pThis, uint nTimeout)
+	{
+		return false;
+	}
+
+	internal static unsafe void TagAccessUnlock(ITagAccess* pThis)
+	{
+	}
+
+	/// <summary>
+	/// From here on the security calls return fixed values without reading their arguments. The
+	/// checks return 0, and SecurityInitialize returns a null handle.
+	/// </summary>
+	internal static unsafe int SecurityCheckRight(SecurityRight right, int bLogonOnFail, char* pszUserName)
+	{
+		return 0;
+	}
+
+	internal static unsafe int SecurityGetUserGroups(char* pszUserName, af* userAddedGroups, af* userNonAddedGroups)
+	{
+		return 0;
+	}
+
+	internal static int SecurityCheckLevel(ushort level, int bCNF)
+	{
+		return 0;
+	}
+
+	internal static unsafe int SecurityCheckLevelRange(ushort from, ushort to, int* pbLevels, int bCNF)
+	{
+		return 0;
+	}
+
+	internal static unsafe void* SecurityInitialize(ITagAccess* pTagAccess, ICallBack* pCallBack, void* hOleConnection, int bIsIntegratedMode)
+	{
+		return null;
+	}
+
+	internal static int SecurityUninitialize()
+	{
+		return 0;
+	}
+
+	internal static unsafe int SecurityClose(void* h)
+	{
+		return 0;
+	}
+
+	internal static unsafe int SecurityGetCurrentUser(af* userName)
+	{
+		return 0;
+	}
+
+	internal static SecurityReturnStatus SecurityRpcUninitialize()
+	{
+		return SecurityReturnStatus.NotRpcError;
+	}
+
+	/// <summary>
+	/// Every logon reports Failed.
+	/// </summary>
+	internal static unsafe SecurityReturnStatus SecurityLogon(char* pszUser, char* pszPassword, int bUsingPasswordHashOrKey, int nSecurityAdapterTypeClient, int bCompleteReload)
+	{
+		return SecurityReturnStatus.Failed;
+	}
+
+	/// <summary>
+	/// Always reports success for the path, and reports that any user exists.
+	/// </summary>
+	internal static unsafe int CallBackSetPath(CSecurityCallBack* pThis, char* pszPath)
+	{
+		return 1;
+	}
+
+	internal static unsafe int CallBackUserExists(CSecurityCallBack* pThis, char* pszUserName)
+	{
+		return 1;
+	}
+
+	internal static unsafe void CallBackOnLogon(CSecurityCallBack* pThis, int bLogon, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe void CallBackOnUserChanged(CSecurityCallBack* pThis)
+	{
+	}
+
+	internal static unsafe void CallBackSetDistributedServer(CSecurityCallBack* pThis, int bDistributedServer)
+	{
+	}
+
+	internal static unsafe void CallBackOnRefresh(CSecurityCallBack* pThis)
+	{
+	}
+
+	internal static unsafe void CallBackOnReload(CSecurityCallBack* pThis)
+	{
+	}
+
+	internal static unsafe void CallBackOnMessage(CSecurityCallBack* pThis, char* pszMessage, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe void CallBackOnLock(CSecurityCallBack* pThis, int bLock, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe void CallBackOnPasswordChanged(CSecurityCallBack* pThis, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe void CallBackOnUserAdded(CSecurityCallBack* pThis, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe void CallBackOnUserRemoved(CSecurityCallBack* pThis, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe void CallBackOnGroupChanged(CSecurityCallBack* pThis, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe void CallBackOnStart(CSecurityCallBack* pThis)
+	{
+	}
+
+	internal static unsafe void CallBackOnStop(CSecurityCallBack* pThis)
+	{
+	}
+
+	internal static unsafe void CallBackOnTimeout(CSecurityCallBack* pThis)
+	{
+	}
+
+	/// <summary>
+	/// Mode changes report 0, and the mode always reads as None.
+	/// </summary>
+	internal static unsafe int CallBackSetMode(CSecurityCallBack* pThis, SecurityMode callBackMode)
+	{
+		return 0;
+	}
+
+	internal static unsafe SecurityMode CallBackGetMode(CSecurityCallBack* pThis)
+	{
+		return SecurityMode.None;
+	}
+
+	internal static unsafe void CallBackRelease(CSecurityCallBack* pThis)
+	{
+	}
+
+	internal static unsafe void CallBackOnResult(CSecurityCallBack* pThis, int bOK, SEC_CALLBACK_DATA* data)
+	{
+	}
+
+	internal static unsafe int CallBackIsBusy(CSecurityCallBack* pThis)
+	{
+		return 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, bool* bValue)
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// With bAllowConstant, the tag name is parsed as an integer literal instead of being looked
+	/// up, and the result is always true. A non-numeric name yields 0, and the value is cut to 16
+	/// bits, so "70000" gives 4464. Without bAllowConstant, false is returned and wValue is
+	/// untouched.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, ushort* wValue, [MarshalAs(UnmanagedType.U1)] bool bAllowConstant)
+	{
+		if (bAllowConstant)
+		{
+			*(short*)wValue = (short)_wtoi(pszTagName);
+			return true;
+		}
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, int* nValue, [MarshalAs(UnmanagedType.U1)] bool bAllowConstant)
+	{
+		if (bAllowConstant)
+		{
+			*nValue = _wtoi(pszTagName);
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Only the integer part is parsed, so "12.5" gives 12.0.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, double* dValue, [MarshalAs(UnmanagedType.U1)] bool bAllowConstant)
+	{
+		if (bAllowConstant)
+		{
+			*dValue = _wtoi(pszTagName);
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// The string getter and every setter report false, and no value is written.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, af* sValue)
+	{
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessSetValue(CTagAccess* pThis, char* pszTagName, [MarshalAs(UnmanagedType.U1)] bool bValue)
+	{
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessSetValue(CTagAccess* pThis, char* pszTagName, int nValue)
+	{
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessSetValue(CTagAccess* pThis, char* pszTagName, ushort wValue)
+	{
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessSetValue(CTagAccess* pThis, char* pszTagName, double dValue)
+	{
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessSetUser(CTagAccess* pThis, char* pszUserName, char* pszGroup, int nLowLevel, int nHighLevel, int nCNFLowLevel, int nCNFHighLevel)
+	{
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessValidate(CTagAccess* pThis, HWND__* hWnd, char* pszValue, [MarshalAs(UnmanagedType.U1)] bool bMessage, [MarshalAs(UnmanagedType.U1)] bool bCreateTag, [MarshalAs(UnmanagedType.U1)] bool bBlockTags, void* reserved)
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// Every name is accepted.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool TagAccessValidateName(CTagAccess* pThis, HWND__* hWnd, char* pszValue, int nMax, [MarshalAs(UnmanagedType.U1)] bool bMessage, [MarshalAs(UnmanagedType.U1)] bool bCreateTag)
+	{
+		return true;
+	}
+
+	/// <summary>
+	/// Grows the string to old length + appended length + 1 before appending, so "AB" plus "CDE"
+	/// asks ls for 6. The buffer pointer and capacity are read after ls because growth can move the
+	/// text from the inline buffer to a heap block.
+	/// </summary>
+	internal static unsafe af* StringAppend(af* pThis, char* psz)
+	{
+		int num = StringGetLength(pThis);
+		char* ptr = psz;
+		if (*(short*)psz != 0)
+		{
+			do
+			{
+				ptr = (char*)((nint)ptr + 2);
+			}
+			while (*(short*)ptr != 0);
+		}
+		ls(pThis, (int)(num + ((nint)ptr - (nint)psz >> 1) + 1));
+		char* ptr2 = (char*)*(int*)((nint)pThis + 132);
+		char* ptr3;
+		if (ptr2 != null)
+		{
+			ptr3 = ptr2;
+		}
+		else
+		{
+			ptr3 = (char*)((nint)pThis + 4);
+		}
+		int num4;
+		if (*(int*)((nint)pThis + 132) == 0)
+		{
+			num4 = 64;
+		}
+		else
+		{
+			num4 = *(int*)((nint)pThis + 136);
+		}
+		_tcscat_secure(ptr3, (uint)num4, psz);
+		return pThis;
+	}
+
+	/// <summary>
+	/// Bit 0 of A_0 also frees the 12-byte vector object itself. Without it, only the contents are
+	/// released.
+	/// </summary>
+	internal static unsafe void* WordVectorDeletingDestroy(std.cl* b, uint A_0)
+	{
+		WordVectorTidy(b);
+		if ((A_0 & 1u) != 0u)
+		{
+			@delete((void*)b, 12u);
+		}
+		return (void*)b;
+	}
+
+	/// <summary>
+	/// Same rule as WordVectorDeletingDestroy for the _FILETIME vector.
+	/// </summary>
+	internal static unsafe void* FileTimeVectorDeletingDestroy(std.cm* b, uint A_0)
+	{
+		FileTimeVectorTidy(b);
+		if ((A_0 & 1u) != 0u)
+		{
+			@delete((void*)b, 12u);
+		}
+		return (void*)b;
+	}
+
+	/// <summary>
+	/// Allocates size CUniMessage entries of 36 bytes. Sizes above 119304647 would overflow the
+	/// byte count, so all-ones is requested instead of a wrapped small block. For example,
+	/// 119304647 * 36 = 4294967292 still fits, but 119304648 * 36 does not.
+	/// </summary>
+	internal static unsafe CUniMessagePtrGuard* MessagePtrGuardConstruct(CUniMessagePtrGuard* b, uint size)
+	{
+		uint num = ((size <= 119304647u) ? (size * 36) : 0xFFFFFFFFu);
+		*(int*)b = (int)NewArray(num);
+		return b;
+	}
+
+	/// <summary>
+	/// The block came from NewArray, so it goes back through the array form DeleteArray.
+	/// </summary>
+	internal static unsafe void MessagePtrGuardDestroy(CUniMessagePtrGuard* b)
+	{
+		DeleteArray((void*)*(int*)b);
+	}
+
+	/// <summary>
+	/// Same resize rules with 8-byte _FILETIME elements.
+	/// </summary>
+	internal static unsafe void FileTimeVectorResize(std.cm* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 3);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 8 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 3))
+			{
+				sm(b, _Newsize, _Val);
+			}
+			else
+			{
+				_FILETIME* ptr = (_FILETIME*)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)sn(ptr, _Newsize - num, (std.cn*)b);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Same resize rules with 2-byte ushort elements.
+	/// </summary>
+	internal static unsafe void WordVectorResize(std.cl* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 1);
+		if (_Newsize < num)
+		{
+			*(int*)((nint)b + 4) = (int)_Newsize * 2 + *(int*)b;
+		}
+		else if (_Newsize > num)
+		{
+			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 1))
+			{
+				so(b, _Newsize, _Val);
+			}
+			else
+			{
+				ushort* ptr = (ushort*)*(int*)((nint)b + 4);
+				*(int*)((nint)b + 4) = (int)sp(ptr, _Newsize - num, (std.co*)b);
+			}
+		}
+	}
+
+	internal static unsafe void FileTimeVectorTidy(std.cm* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 3 << 3);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	internal static unsafe void WordVectorTidy(std.cl* b)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 1 << 1);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+			*(int*)b = 0;
+			*(int*)((nint)b + 4) = 0;
+			*(int*)((nint)b + 8) = 0;
+		}
+	}
+
+	internal static unsafe void FileTimeAllocatorDestroy(std.cr* b)
+	{
+	}
+
+	internal static unsafe void FileTimeReallocGuardRelease(std.cm._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) * 8);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void WordReallocGuardRelease(std.cl._Reallocation_guard2* b)
+	{
+		if (*(int*)((nint)b + 4) != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) << 1);
+			void* ptr = (void*)*(int*)((nint)b + 4);
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+	}
+
+	internal static unsafe void FileTimeVectorChangeArray(std.cm* b, _FILETIME* _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 3 << 3);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 8 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 8 + (nint)_Newvec);
+	}
+
+	internal static unsafe void WordVectorChangeArray(std.cl* b, ushort* _Newvec, uint _Newsize, uint _Newcapacity)
+	{
+		if (*(int*)b != 0)
+		{
+			uint num = (uint)(*(int*)((nint)b + 8) - *(int*)b >> 1 << 1);
+			void* ptr = (void*)*(int*)b;
+			if (num >= 4096u)
+			{
+				num += 35u;
+				uint num2 = *(uint*)((nint)ptr - 4);
+				if (!((nuint)((nint)ptr - (int)num2 - 4) > unchecked((nuint)31)))
+				{
+					ptr = (void*)num2;
+				}
+				else
+				{
+					_invoke_watson(null, null, null, 0u, 0u);
+				}
+			}
+			@delete(ptr, num);
+		}
+		*(int*)b = (int)_Newvec;
+		*(int*)((nint)b + 4) = (int)((int)_Newsize * 2 + (nint)_Newvec);
+		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 2 + (nint)_Newvec);
+	}
+
+	internal static unsafe char* wcschr(char* _String, [MarshalAs(UnmanagedType.U2)] char _C)
+	{
+		return NativeWcschr(_String, _C);
+	}
+
+	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
+	{
+		throw new c.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+	}
+
+	internal static void ThrowModuleLoadException(string errorMessage)
+	{
+		throw new c.ModuleLoadException(errorMessage);
+	}
+
+	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
+	{
+		throw new c.ModuleLoadException(errorMessage, innerException);
+	}
+
+	internal static void RegisterModuleUninitializer(EventHandler handler)
+	{
+		c.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+	}
+
+	/// <summary>
+	/// Reads a native GUID field by field: a 4-byte field, two 2-byte fields at +4 and +6, then
+	/// eight single bytes from +8, in native byte order.
+	/// </summary>
+	[SecuritySafeCritical]
+	internal static unsafe Guid ToGuid(_GUID* guid)
+	{
+		Guid result = new Guid((uint)(*(int*)guid), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
+		return result;
+	}
+
+	/// <summary>
+	/// Managed code is treated as unsafe while the recorded DllMain reason is process detach or
+	/// process attach, the two values checked here.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool __scrt_is_safe_for_managed_code()
+	{
+		uint num = __scrt_native_dllmain_reason;
+		if (num == 0 || 1u == num)
+		{
+			return false;
+		}
+		return true;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe int DefaultDomainCallback(void* cookie)
+	{
+		GC.KeepAlive(int.MaxValue);
+		return 0;
+	}
+
+	[SecuritySafeCritical]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsNativeInitializationPending()
+	{
+		int result;
+		// Pending when either condition holds. The second condition also needs native startup
+		// state to be uninitialized.
+		if ((ti() && !ix) || (tj() && !je && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
+		{
+			result = 1;
+		}
+		else
+		{
+			result = 0;
+		}
+		return result != 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsDefaultDomainReady()
+	{
+		return iv;
+	}
+
+	/// <summary>
+	/// Each Reset puts one piece of startup state back to its initial value so the next
+	/// initialisation runs again. Resetting ConstrainedExecutionRegionDepth re-arms DomainUnload.
+	/// </summary>
+	internal static void ResetDomainUnloadEventHandlerReferenceCount()
+	{
+		DomainUnloadEventHandlerReferenceCount = 0;
+	}
+
+	internal static void ResetConstrainedExecutionRegionDepth()
+	{
+		ConstrainedExecutionRegionDepth = 0;
+	}
+
+	internal static void ResetExitProcessCallbackHandled()
+	{
+		ExitProcessCallbackHandled = false;
+	}
+
+	internal static void ResetExitProcessCallbackRegistrationLock()
+	{
+		ExitProcessCallbackRegistrationLock = c.Progress.NotStarted;
+	}
+
+	internal static void ResetExitProcessCallbackHandlerLock()
+	{
+		ExitProcessCallbackHandlerLock = c.Progress.NotStarted;
+	}
+
+	internal static void ResetNativeStartupLock()
+	{
+		__scrt_native_startup_lock = c.Progress.NotStarted;
+	}
+
+	internal static void ResetWinCompatLock()
+	{
+		_Win_compat_lock = c.Progress.NotStarted;
+	}
+
+	/// <summary>
+	/// The message is set before tm runs, so a failure there is reported with this text.
+	/// </summary>
+	[SecuritySafeCritical]
+	internal static unsafe void InitializeDefaultAppDomain(c.LanguageSupport* pThis)
+	{
+		GcRootSetString((cs*)pThis, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		tm();
+	}
+
+	/// <summary>
+	/// The message is set before DomainUnload is registered, so a failed registration is reported
+	/// with this text.
+	/// </summary>
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void InitializeUninitializer(c.LanguageSupport* pThis)
+	{
+		GcRootSetString((cs*)pThis, "The C++ module failed to load during registration for the unload events.\n");
+		RegisterModuleUninitializer(new EventHandler(DomainUnload));
+	}
+
+	[SecurityCritical]
+	internal static void CallAppExitCallback()
+	{
+		_app_exit_callback();
+	}
+
+	/// <summary>
+	/// Runs the exit callbacks before CRT termination. When jb is set, _cexit runs and native
+	/// startup state returns to uninitialized, which lets IsNativeInitializationPending report
+	/// pending again.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe int DomainExitCallback(void* cookie)
+	{
+		_exit_callback();
+		ix = false;
+		if (jb)
+		{
+			_cexit();
+			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
+			jb = false;
+		}
+		je = false;
+		return 0;
+	}
+
+	/// <summary>
+	/// Runs once per arming. Interlocked.Exchange sets ConstrainedExecutionRegionDepth to 1, and
+	/// only the caller that saw 0 proceeds, so repeated unload events are ignored until
+	/// ResetConstrainedExecutionRegionDepth. Nothing runs while
+	/// DomainUnloadEventHandlerReferenceCount is 0.
+	/// </summary>
+	[SecurityCritical]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[PrePrepareMethod]
+	internal static void DomainUnload(object A_0, EventArgs A_1)
+	{
+		if (DomainUnloadEventHandlerReferenceCount != 0 && Interlocked.Exchange(ref ConstrainedExecutionRegionDepth, 1) == 0)
+		{
+			// The decrement is taken before the callback runs, but ue waits until the callback
+			// finishes, and only for the caller that brought iy to zero.
+			bool flag = Interlocked.Decrement(ref iy) == 0;
+			CallAppExitCallback();
+			if (flag)
+			{
+				ue();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Undoes one increment of iy and runs the app exit callback; ue runs only when this decrement
+	/// reaches zero. Any failure here is wrapped together with innerException, so the first cause
+	/// is kept.
+	/// </summary>
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void Cleanup(c.LanguageSupport* pThis, Exception innerException)
+	{
+		try
+		{
+			bool num = Interlocked.Decrement(ref iy) == 0;
+			CallAppExitCallback();
+			if (num)
+			{
+				ue();
+			}
+		}
+		catch (Exception nestedException)
+		{
+			ThrowNestedModuleLoadException(innerException, nestedException);
+		}
+		catch
+		{
+			// The untyped catch covers throws that are not Exception objects, which then carry no
+			// nested exception.
+			ThrowNestedModuleLoadException(innerException, null);
+		}
+	}
+
+	[SecurityCritical]
+	internal static unsafe c.LanguageSupport* LanguageSupportConstruct(c.LanguageSupport* pThis)
+	{
+		GcRootConstruct((cs*)pThis);
+		return pThis;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void LanguageSupportDestroy(c.LanguageSupport* pThis)
+	{
+		GcRootFree((cs*)pThis);
+	}
+
+	/// <summary>
+	/// Sets a failure message in the GC root before ub runs, so an exception from ub is rethrown as
+	/// ModuleLoadException carrying that text. Any later GcRootSetString replaces the text, so the
+	/// message names the most recent step that set one.
+	/// </summary>
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	internal static unsafe void LanguageSupportInitialize(c.LanguageSupport* pThis)
+	{
+		bool flag = false;
+		RuntimeHelpers.PrepareConstrainedRegions();
+		try
+		{
+			GcRootSetString((cs*)pThis, "The C++ module failed to load.\n");
+			// The increment sits in a finally inside a constrained region so that a thread abort
+			// cannot cut it short. flag is set only after it, so Cleanup undoes exactly the
+			// increments that happened.
+			RuntimeHelpers.PrepareConstrainedRegions();
+			try
+			{
+			}
+			finally
+			{
+				Interlocked.Increment(ref iy);
+				flag = true;
+			}
+			ub(pThis);
+		}
+		catch (Exception innerException)
+		{
+			// Without the increment there is nothing to undo. Calling Cleanup anyway would
+			// decrement a count this call never raised.
+			if (flag)
+			{
+				Cleanup(pThis, innerException);
+			}
+			ThrowModuleLoadException(GcRootGetString((cs*)pThis), innerException);
+		}
+		catch
+		{
+			if (flag)
+			{
+				Cleanup(pThis, null);
+			}
+			ThrowModuleLoadException(GcRootGetString((cs*)pThis), null);
+		}
+	}
+
+	/// <summary>
+	/// A GC root is a 4-byte field holding a GCHandle as an int. GcRootConstruct allocates the
+	/// handle with a null target, GcRootSetString replaces the target, and GcRootFree releases it
+	/// and zeroes the field. Each root is freed once; after GcRootFree the field holds handle 0.
+	/// </summary>
+	[SecuritySafeCritical]
+	internal static unsafe string GcRootGetString(cs* pThis)
+	{
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pThis);
+		return (string)gCHandle.Target;
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe cs* GcRootSetString(cs* pThis, string t)
+	{
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pThis);
+		gCHandle.Target = t;
+		return pThis;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void GcRootFree(cs* pThis)
+	{
+		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pThis);
+		gCHandle.Free();
+		*(int*)pThis = 0;
+	}
+
+	[SecuritySafeCritical]
+	[DebuggerStepThrough]
+	internal static unsafe cs* GcRootConstruct(cs* pThis)
+	{
+		// The target starts null, so GcRootGetString returns null until a string is set.
+		IntPtr handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)pThis = (int)handle.ToPointer();
+		return pThis;
+	}
+
+	/// <summary>
+	/// Returns the boxed GCHandle stored in __scrt_onexit_tables_lock, or null when none is stored.
+	/// </summary>
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe ValueType GetLockHandle()
+	{
+		if (__scrt_onexit_tables_lock != null)
+		{
+			return (ValueType)GCHandle.FromIntPtr(new IntPtr(__scrt_onexit_tables_lock));
+		}
+		return null;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void SetLockObject(object value)
+	{
+		__scrt_onexit_tables_lock = null;
+		uq(value);
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsLockInitialized()
+	{
+		int result;
+		if (ur() == null)
+		{
+			result = 0;
+		}
+		else
+		{
+			result = 1;
+		}
+		return (byte)result != 0;
+	}
+
+	/// <summary>
+	/// _main_thread_id serves here as the lock's reference count. The first reference creates the
+	/// lock object and restarts the count at 0 before raising it to 1.
+	/// </summary>
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static void AddLockReference()
+	{
+		if (!IsLockInitialized())
+		{
+			SetLockObject(new object());
+			_main_thread_id = 0;
+		}
+		_main_thread_id++;
+	}
+
+	/// <summary>
+	/// When the count drops to zero, us runs.
+	/// </summary>
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static void RemoveLockReference()
+	{
+		_main_thread_id--;
+		if (_main_thread_id == 0)
+		{
+			us();
+		}
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static void EnterLock()
+	{
+		Monitor.Enter(ur());
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static void ExitLock()
+	{
+		Monitor.Exit(ur());
+	}
+
+	/// <summary>
+	/// Returns false without locking when there is no lock object, and _atexit_helper then
+	/// registers nothing.
+	/// </summary>
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool TryEnterLock()
+	{
+		bool result = false;
+		if (IsLockInitialized())
+		{
+			EnterLock();
+			result = true;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	[SecurityCritical]
+	internal static bool TryExitLock()
+	{
+		bool result = false;
+		if (IsLockInitialized())
+		{
+			ExitLock();
+			result = true;
+		}
+		return result;
+	}
+
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool InitializeLock()
+	{
+		AddLockReference();
+		return IsLockInitialized();
+	}
+
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static void ReleaseLock()
+	{
+		RemoveLockReference();
+	}
+
+	/// <summary>
+	/// Appends func to an on-exit table. The table's begin and end pointers are stored encoded with
+	/// EncodePointer, and *__pexit_list_size counts 4-byte entries. Returns 0 once func is stored,
+	/// and -1 for a null func, a missing lock or a failed growth.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+	{
+		bool flag = true;
+		delegate*<void> registered = null;
+		if (func == null)
+		{
+			return -1;
+		}
+		int result = -1;
+		if (TryEnterLock() == flag)
+		{
+			try
+			{
+				try
+				{
+					// Both pointers are decoded before any arithmetic, because an encoded value is
+					// not an address.
+					delegate*<void>* ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+					delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					int num = (int)((nint)ptr2 - (nint)ptr);
+					// Growth happens only when the used entries reach the capacity. For example,
+					// 32 entries with 128 bytes used gives 31 < 32, which triggers growth.
+					if ((uint)((int)(*__pexit_list_size) - 1) < (uint)num >> 2)
+					{
+						try
+						{
+							uint num2 = *__pexit_list_size * 4;
+							uint num4;
+							// The added size is the current byte size, capped at 2048 bytes. A
+							// 128-byte table becomes 256 bytes and a 4096-byte table becomes 6144.
+							if (num2 >= 2048)
+							{
+								num4 = 2048u;
+							}
+							else
+							{
+								num4 = num2;
+							}
+							// ReAllocHGlobal may move the block, so the end pointer is rebuilt
+							// from the new base plus the old byte offset num.
+							IntPtr intPtr = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(num2 + num4)));
+							ptr2 = (delegate*<void>*)((nint)intPtr.ToPointer() + num);
+							ptr = (delegate*<void>*)intPtr.ToPointer();
+							uint num5 = *__pexit_list_size;
+							uint num7;
+							// Capacity grows by the matching number of entries, capped at 512. So
+							// 32 entries become 64, and 1024 become 1536.
+							if (512 >= num5)
+							{
+								num7 = num5;
+							}
+							else
+							{
+								num7 = 512u;
+							}
+							*__pexit_list_size = num5 + num7;
+						}
+						catch (OutOfMemoryException)
+						{
+							// A smaller growth is tried when the first ReAllocHGlobal throws. If
+							// this one throws too, the outer catch leaves registered null and the
+							// result stays -1.
+							IntPtr intPtr2 = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+							ptr2 = (delegate*<void>*)((nint)intPtr2.ToPointer() - (nint)ptr + (nint)ptr2);
+							ptr = (delegate*<void>*)intPtr2.ToPointer();
+							*__pexit_list_size += 4u;
+						}
+					}
+					*ptr2 = func;
+					// Entries are 4 bytes wide, the size of a function pointer in a 32-bit
+					// process.
+					ptr2 = (delegate*<void>*)((nint)ptr2 + 4);
+					registered = func;
+					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(ptr);
+					*__ponexitend_e = (delegate*<void>*)EncodePointer(ptr2);
+				}
+				catch (OutOfMemoryException)
+				{
+				}
+			}
+			finally
+			{
+				// The lock is released on every path, including OutOfMemoryException, before the
+				// result is decided.
+				TryExitLock();
+			}
+			if (registered != null)
+			{
+				result = 0;
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Sets up the module exit table: 128 bytes, room for 32 entries of 4 bytes, with begin equal
+	/// to end for an empty table. Returns 1 only when the lock is in place.
+	/// </summary>
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe int _initatexit_m()
+	{
+		bool flag = true;
+		int result = 0;
+		if (InitializeLock() == flag)
+		{
+			jo = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
+			js = jo;
+			jr = 32u;
+			result = 1;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Same set-up for the app-domain exit table, but it returns 1 even when the lock could not be
+	/// initialised.
+	/// </summary>
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe int _initatexit_app_domain()
+	{
+		bool flag = true;
+		if (InitializeLock() == flag)
+		{
+			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
+			__onexitend_app_domain = __onexitbegin_app_domain;
+			__exit_list_size_app_domain = 32u;
+		}
+		return 1;
+	}
+
+	/// <summary>
+	/// Only exceptions with this one record code are handled. Their record and context are
+	/// published as the current exception and context, and then terminate is called. Any other code
+	/// returns 0 and the search continues.
+	/// </summary>
+	[SecurityCritical]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[SecurityPermission(SecurityAction.Assert, UnmanagedCode = true)]
+	internal static unsafe int ExceptionFilter(_EXCEPTION_POINTERS* pExPtrs)
+	{
+		EHExceptionRecord* record = *(EHExceptionRecord**)pExPtrs;
+		if (*(int*)record != -529697949)
+		{
+			return 0;
+		}
+		*(int*)__current_exception() = (int)record;
+		int context = *(int*)((nint)pExPtrs + 4);
+		*(int*)__current_exception_context() = context;
+		terminate();
+		// Reached only if terminate returns.
+		return 0;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle GetThisModuleHandle()
+	{
+		return typeof(c.ThisModule).Module.ModuleHandle;
+	}
+
+	/// <summary>
+	/// The pointer value is taken as a metadata token and resolved in this module. The int cast
+	/// keeps 32 bits.
+	/// </summary>
+	[DebuggerStepThrough]
+	[SecurityCritical]
+	internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
+	{
+		return (delegate*<void*>)GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer().ToPointer();
+	}
+}

@@ -20,21 +20,6 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint StrLen(sbyte* _First)
-    {
-        // An empty string returns 0 without scanning. Otherwise the scan counts chars up to the
-        // terminator.
-        if (*_First == (sbyte) 0)
-            return 0U;
-        sbyte* sbytePtr = _First;
-        do
-        {
-            ++sbytePtr;
-        }
-        while (*sbytePtr != (sbyte) 0);
-        return (uint) (sbytePtr - _First);
-    }
-
     /// <summary>
     /// A zero count returns the destination without touching memory.
     /// </summary>

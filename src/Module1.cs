@@ -8,6 +8,7 @@ using System.Security.Permissions;
 using System.Threading;
 using UniSoftInterfaces;
 using SecurityManagement;
+using c = CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -63,6 +64,48 @@ internal partial class Module1
 
 	[FixedAddressValueType]
 	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+
+	/// <summary>
+	/// Start-up state: ix, the per-process initialisers ran; je, the native initialisers ran; jb,
+	/// they ran from the module constructor; iv, the default domain was initialised; iy, the number
+	/// of app domains that initialised the module.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static bool ix;
+
+	[FixedAddressValueType]
+	internal static bool je;
+
+	[FixedAddressValueType]
+	internal static bool jb;
+
+	[FixedAddressValueType]
+	internal static bool iv;
+
+	[FixedAddressValueType]
+	internal static int iy;
+
+	/// <summary>
+	/// Begin and end of the module exit table, encoded like the app-domain table; jr counts its
+	/// entries.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* jo;
+
+	[FixedAddressValueType]
+	internal static unsafe delegate*<void>* js;
+
+	[FixedAddressValueType]
+	internal static uint jr;
+
+	/// <summary>
+	/// uint.MaxValue means no DllMain reason has been recorded.
+	/// </summary>
+	[FixedAddressValueType]
+	internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
+
+	[FixedAddressValueType]
+	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
 	/// <summary>
 	/// Values passed through EncodePointer must come back through DecodePointer before use as
@@ -723,6 +766,31 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Appends the text's characters, without the terminator, at the buffer's length. A buffer too
+	/// small is first grown with BufferReallocate; when that fails nothing is appended.
+	/// </summary>
+	internal static unsafe void lf(CMyBuffer* b, af* val)
+	{
+		uint num = (uint)(StringGetLength(val) * 2);
+		char* ptr;
+		if (*(int*)((nint)val + 132) != 0)
+		{
+			ptr = (char*)*(int*)((nint)val + 132);
+		}
+		else
+		{
+			ptr = (char*)((nint)val + 4);
+		}
+		uint num2 = (uint)(*(int*)((nint)b + 8)) + num;
+		if (num2 > (uint)(*(int*)((nint)b + 12)) && BufferReallocate(b, num2) == 0)
+		{
+			return;
+		}
+		memmove_secure((void*)(*(int*)((nint)b + 16) + *(int*)((nint)b + 8)), (uint)(*(int*)((nint)b + 12) - *(int*)((nint)b + 8)), (void*)ptr, num);
+		*(int*)((nint)b + 8) = (int)num2;
+	}
+
+	/// <summary>
 	/// Removes dwCount bytes at dwIndex and shifts the tail down. Returns 0 with no change when
 	/// dwIndex is at or past the length or dwCount is 0. The count is clipped to the end. With
 	/// length 10, delete(7, 5) removes 3 bytes and moves nothing, while delete(2, 3) moves bytes
@@ -836,6 +904,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// The module's statics hold no native resource, so there is nothing to release at exit.
+	/// </summary>
+	internal static void lp()
+	{
+	}
+
+	/// <summary>
 	/// af layout: a heap pointer at +132, null while the 64-character inline buffer at +4 is in
 	/// use, and the heap capacity at +136. The scan is bounded by that capacity; when no terminator
 	/// lies inside it, an unbounded scan gives the length.
@@ -882,6 +957,21 @@ internal partial class Module1
 		return (int)result;
 	}
 
+	internal static unsafe uint StrLen(sbyte* _First)
+	{
+		// An empty string returns 0 without scanning. Otherwise the scan counts chars up to the
+		// terminator.
+		if (*_First == (sbyte) 0)
+			return 0U;
+		sbyte* sbytePtr = _First;
+		do
+		{
+			++sbytePtr;
+		}
+		while (*sbytePtr != (sbyte) 0);
+		return (uint) (sbytePtr - _First);
+	}
+
 	internal static unsafe void* AllocateAligned(uint _Bytes)
 	{
 		uint num = _Bytes + 35u;
@@ -901,6 +991,14 @@ internal partial class Module1
 		uint num3 = num2 + 35u & 0xFFFFFFE0u;
 		*(uint*)(num3 - 4) = num2;
 		return (void*)num3;
+	}
+
+	/// <summary>
+	/// The length error that the allocators raise for a size they cannot represent.
+	/// </summary>
+	internal static void kc()
+	{
+		throw new OverflowException("bad array new length");
 	}
 
 	internal static unsafe void WideStringDestroy(std.ah* b)
@@ -1041,6 +1139,57 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Allocates the array a vector grows into, as WideCharAllocate does: capacity grows by half,
+	/// at least to _Newsize elements of width bytes, and the old elements are moved to its start.
+	/// The caller value-initialises the tail and adopts the array with its ChangeArray.
+	/// </summary>
+	internal static unsafe void* VectorReallocate(int* b, uint _Newsize, uint width, uint* _Newcapacity)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *b) / (int)width);
+		uint num2 = (uint)((*(int*)((nint)b + 8) - *b) / (int)width);
+		uint num3 = num2 + (num2 >> 1);
+		if (num3 < _Newsize || num3 < num2)
+		{
+			num3 = _Newsize;
+		}
+		if (num3 > 0xFFFFFFFFu / width)
+		{
+			kc();
+		}
+		uint num4 = num3 * width;
+		void* ptr;
+		if (num4 == 0)
+		{
+			ptr = null;
+		}
+		else if (num4 >= 4096u)
+		{
+			ptr = AllocateAligned(num4);
+		}
+		else
+		{
+			ptr = @new(num4);
+		}
+		memmove_secure(ptr, num4, (void*)*b, num * width);
+		*_Newcapacity = num3;
+		return ptr;
+	}
+
+	/// <summary>
+	/// Value-initialises (zeroes) count bytes and returns the address past them.
+	/// </summary>
+	internal static unsafe void* ValueInitialize(void* _First, uint _Count)
+	{
+		byte* ptr = (byte*)_First;
+		for (uint num = 0u; num < _Count; num++)
+		{
+			*ptr = 0;
+			ptr++;
+		}
+		return ptr;
+	}
+
+	/// <summary>
 	/// Vector layout is first, last and end pointers at offsets 0, 4 and 8, with 2088-byte
 	/// elements. Counts are byte distances divided by that width, so last - first = 6264 means 3
 	/// elements.
@@ -1069,6 +1218,20 @@ internal partial class Module1
 		}
 	}
 
+	internal static unsafe void nv(std.bg* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2088);
+		uint num2;
+		CMathValue* ptr = (CMathValue*)VectorReallocate((int*)b, _Newsize, 2088u, &num2);
+		nw((CMathValue*)((nint)ptr + (int)(num * 2088u)), _Newsize - num, (std.bn*)b);
+		MathValueVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe CMathValue* nw(CMathValue* _First, uint _Count, std.bn* _Al)
+	{
+		return (CMathValue*)ValueInitialize((void*)_First, _Count * 2088u);
+	}
+
 	/// <summary>
 	/// Same resize rules with 4-byte int elements.
 	/// </summary>
@@ -1091,6 +1254,20 @@ internal partial class Module1
 				*(int*)((nint)b + 4) = (int)ny(ptr, _Newsize - num, (std.bo*)b);
 			}
 		}
+	}
+
+	internal static unsafe void nx(std.bh* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
+		uint num2;
+		int* ptr = (int*)VectorReallocate((int*)b, _Newsize, 4u, &num2);
+		ny((int*)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bo*)b);
+		IntVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe int* ny(int* _First, uint _Count, std.bo* _Al)
+	{
+		return (int*)ValueInitialize((void*)_First, _Count * 4u);
 	}
 
 	/// <summary>
@@ -1117,6 +1294,20 @@ internal partial class Module1
 		}
 	}
 
+	internal static unsafe void nz(std.bi* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 10);
+		uint num2;
+		CVar* ptr = (CVar*)VectorReallocate((int*)b, _Newsize, 10u, &num2);
+		oa((CVar*)((nint)ptr + (int)(num * 10u)), _Newsize - num, (std.bp*)b);
+		VarVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe CVar* oa(CVar* _First, uint _Count, std.bp* _Al)
+	{
+		return (CVar*)ValueInitialize((void*)_First, _Count * 10u);
+	}
+
 	internal static unsafe void VarPtrVectorResize(std.bj* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
@@ -1136,6 +1327,20 @@ internal partial class Module1
 				*(int*)((nint)b + 4) = (int)oc(ptr, _Newsize - num, (std.bq*)b);
 			}
 		}
+	}
+
+	internal static unsafe void ob(std.bj* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
+		uint num2;
+		CVar** ptr = (CVar**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
+		oc((CVar**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bq*)b);
+		VarPtrVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe CVar** oc(CVar** _First, uint _Count, std.bq* _Al)
+	{
+		return (CVar**)ValueInitialize((void*)_First, _Count * 4u);
 	}
 
 	internal static unsafe void AnsiPtrVectorResize(std.bk* b, uint _Newsize, std._Value_init_tag* _Val)
@@ -1159,6 +1364,20 @@ internal partial class Module1
 		}
 	}
 
+	internal static unsafe void od(std.bk* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
+		uint num2;
+		sbyte** ptr = (sbyte**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
+		oe((sbyte**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.br*)b);
+		AnsiPtrVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe sbyte** oe(sbyte** _First, uint _Count, std.br* _Al)
+	{
+		return (sbyte**)ValueInitialize((void*)_First, _Count * 4u);
+	}
+
 	internal static unsafe void WidePtrVectorResize(std.bl* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
@@ -1178,6 +1397,20 @@ internal partial class Module1
 				*(int*)((nint)b + 4) = (int)og(ptr, _Newsize - num, (std.bs*)b);
 			}
 		}
+	}
+
+	internal static unsafe void of(std.bl* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
+		uint num2;
+		char** ptr = (char**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
+		og((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bs*)b);
+		WidePtrVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe char** og(char** _First, uint _Count, std.bs* _Al)
+	{
+		return (char**)ValueInitialize((void*)_First, _Count * 4u);
 	}
 
 	/// <summary>
@@ -1204,6 +1437,20 @@ internal partial class Module1
 		}
 	}
 
+	internal static unsafe void oh(std.bm* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 36);
+		uint num2;
+		CUniMessage* ptr = (CUniMessage*)VectorReallocate((int*)b, _Newsize, 36u, &num2);
+		oi((CUniMessage*)((nint)ptr + (int)(num * 36u)), _Newsize - num, (std.bt*)b);
+		MessageVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe CUniMessage* oi(CUniMessage* _First, uint _Count, std.bt* _Al)
+	{
+		return (CUniMessage*)ValueInitialize((void*)_First, _Count * 36u);
+	}
+
 	internal static unsafe void StringVectorResize(std.be* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
@@ -1223,6 +1470,20 @@ internal partial class Module1
 				*(int*)((nint)b + 4) = (int)ok(ptr, _Newsize - num, (std.bu*)b);
 			}
 		}
+	}
+
+	internal static unsafe void oj(std.be* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
+		uint num2;
+		char** ptr = (char**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
+		ok((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bu*)b);
+		StringVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe char** ok(char** _First, uint _Count, std.bu* _Al)
+	{
+		return (char**)ValueInitialize((void*)_First, _Count * 4u);
 	}
 
 	/// <summary>
@@ -2021,6 +2282,20 @@ internal partial class Module1
 		return 0;
 	}
 
+	/// <summary>
+	/// qn tells whether security is enabled; qr logs the current user off, and nobody is logged on
+	/// since SecurityLogon fails.
+	/// </summary>
+	internal static int qn()
+	{
+		return 0;
+	}
+
+	internal static SecurityReturnStatus qr()
+	{
+		return SecurityReturnStatus.NotLoggedOn;
+	}
+
 	internal static unsafe void* SecurityInitialize(ITagAccess* pTagAccess, ICallBack* pCallBack, void* hOleConnection, int bIsIntegratedMode)
 	{
 		return null;
@@ -2252,6 +2527,49 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Makes room for nSize characters. While they fit in the 64 inline characters, or in the heap
+	/// block already held, nothing changes; else the text moves to a zeroed GlobalAlloc block of
+	/// nSize characters, which AlarmItemDestroy later frees with GlobalFree.
+	/// </summary>
+	internal static unsafe void ls(af* pThis, int nSize)
+	{
+		int num;
+		if (*(int*)((nint)pThis + 132) == 0)
+		{
+			num = 64;
+		}
+		else
+		{
+			num = *(int*)((nint)pThis + 136);
+		}
+		if (nSize <= num)
+		{
+			return;
+		}
+		char* ptr = (char*)GlobalAlloc(64u, (uint)(nSize * 2));
+		if (ptr == null)
+		{
+			return;
+		}
+		char* ptr2;
+		if (*(int*)((nint)pThis + 132) != 0)
+		{
+			ptr2 = (char*)*(int*)((nint)pThis + 132);
+		}
+		else
+		{
+			ptr2 = (char*)((nint)pThis + 4);
+		}
+		memmove_secure((void*)ptr, (uint)(nSize * 2), (void*)ptr2, (uint)(StringGetLength(pThis) * 2));
+		if (*(int*)((nint)pThis + 132) != 0)
+		{
+			GlobalFree((void*)*(int*)((nint)pThis + 132));
+		}
+		*(int*)((nint)pThis + 132) = (int)ptr;
+		*(int*)((nint)pThis + 136) = nSize;
+	}
+
+	/// <summary>
 	/// Grows the string to old length + appended length + 1 before appending, so "AB" plus "CDE"
 	/// asks ls for 6. The buffer pointer and capacity are read after ls because growth can move the
 	/// text from the inline buffer to a heap block.
@@ -2363,6 +2681,20 @@ internal partial class Module1
 		}
 	}
 
+	internal static unsafe void sm(std.cm* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 8);
+		uint num2;
+		_FILETIME* ptr = (_FILETIME*)VectorReallocate((int*)b, _Newsize, 8u, &num2);
+		sn((_FILETIME*)((nint)ptr + (int)(num * 8u)), _Newsize - num, (std.cn*)b);
+		FileTimeVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe _FILETIME* sn(_FILETIME* _First, uint _Count, std.cn* _Al)
+	{
+		return (_FILETIME*)ValueInitialize((void*)_First, _Count * 8u);
+	}
+
 	/// <summary>
 	/// Same resize rules with 2-byte ushort elements.
 	/// </summary>
@@ -2385,6 +2717,20 @@ internal partial class Module1
 				*(int*)((nint)b + 4) = (int)sp(ptr, _Newsize - num, (std.co*)b);
 			}
 		}
+	}
+
+	internal static unsafe void so(std.cl* b, uint _Newsize, std._Value_init_tag* _Val)
+	{
+		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2);
+		uint num2;
+		ushort* ptr = (ushort*)VectorReallocate((int*)b, _Newsize, 2u, &num2);
+		sp((ushort*)((nint)ptr + (int)(num * 2u)), _Newsize - num, (std.co*)b);
+		WordVectorChangeArray(b, ptr, _Newsize, num2);
+	}
+
+	internal static unsafe ushort* sp(ushort* _First, uint _Count, std.co* _Al)
+	{
+		return (ushort*)ValueInitialize((void*)_First, _Count * 2u);
 	}
 
 	internal static unsafe void FileTimeVectorTidy(std.cm* b)
@@ -2599,6 +2945,22 @@ internal partial class Module1
 		return 0;
 	}
 
+	/// <summary>
+	/// Whether the module has per-process (ti) or native (tj) initialisers. This module has no
+	/// initialiser tables, so neither has any.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool ti()
+	{
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool tj()
+	{
+		return false;
+	}
+
 	[SecuritySafeCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeInitializationPending()
@@ -2672,6 +3034,15 @@ internal partial class Module1
 		tm();
 	}
 
+	[SecuritySafeCritical]
+	internal static unsafe void tm()
+	{
+		if (IsNativeInitializationPending())
+		{
+			DefaultDomainCallback(null);
+		}
+	}
+
 	/// <summary>
 	/// The message is set before DomainUnload is registered, so a failed registration is reported
 	/// with this text.
@@ -2708,6 +3079,19 @@ internal partial class Module1
 		}
 		je = false;
 		return 0;
+	}
+
+	/// <summary>
+	/// Runs DomainExitCallback once for a default domain that was initialised.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe void ue()
+	{
+		if (iv)
+		{
+			DomainExitCallback(null);
+			iv = false;
+		}
 	}
 
 	/// <summary>
@@ -2828,6 +3212,23 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// The start-up sequence. Each step sets its failure message first, so a throw reports the step
+	/// that failed.
+	/// </summary>
+	[SecurityCritical]
+	[DebuggerStepThrough]
+	internal static unsafe void ub(c.LanguageSupport* pThis)
+	{
+		GcRootSetString((cs*)pThis, "The C++ module failed to load during module exit table initialization.\n");
+		_initatexit_m();
+		GcRootSetString((cs*)pThis, "The C++ module failed to load during appdomain exit table initialization.\n");
+		_initatexit_app_domain();
+		InitializeDefaultAppDomain(pThis);
+		iv = true;
+		InitializeUninitializer(pThis);
+	}
+
+	/// <summary>
 	/// A GC root is a 4-byte field holding a GCHandle as an int. GcRootConstruct allocates the
 	/// handle with a null target, GcRootSetString replaces the target, and GcRootFree releases it
 	/// and zeroes the field. Each root is freed once; after GcRootFree the field holds handle 0.
@@ -2887,6 +3288,38 @@ internal partial class Module1
 	{
 		__scrt_onexit_tables_lock = null;
 		uq(value);
+	}
+
+	/// <summary>
+	/// uq stores the lock object through a new GCHandle, ur reads it (null without one), us frees
+	/// the handle.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe void uq(object value)
+	{
+		__scrt_onexit_tables_lock = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+	}
+
+	[SecurityCritical]
+	internal static object ur()
+	{
+		ValueType lockHandle = GetLockHandle();
+		if (lockHandle != null)
+		{
+			return ((GCHandle)lockHandle).Target;
+		}
+		return null;
+	}
+
+	[SecurityCritical]
+	internal static unsafe void us()
+	{
+		ValueType lockHandle = GetLockHandle();
+		if (lockHandle != null)
+		{
+			((GCHandle)lockHandle).Free();
+			__scrt_onexit_tables_lock = null;
+		}
 	}
 
 	[DebuggerStepThrough]
@@ -3096,6 +3529,73 @@ internal partial class Module1
 			}
 		}
 		return result;
+	}
+
+	[SecurityCritical]
+	internal static unsafe int _atexit_m(delegate*<void> func)
+	{
+		fixed (uint* ptr = &jr)
+		{
+			fixed (delegate*<void>** ptr2 = &js)
+			{
+				fixed (delegate*<void>** ptr3 = &jo)
+				{
+					return _atexit_helper(func, ptr, ptr2, ptr3);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Runs the entries of an exit table newest first, then frees the table and releases the lock
+	/// reference its set-up took. The table's begin and end are decoded; the entries are stored as
+	/// _atexit_helper wrote them, 4 bytes apart.
+	/// </summary>
+	[SecurityCritical]
+	internal static unsafe void RunExitTable(delegate*<void>** __ponexitbegin_e, delegate*<void>** __ponexitend_e)
+	{
+		delegate*<void>* ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+		delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+		if (ptr != null && ptr2 != null)
+		{
+			while ((nint)ptr2 > (nint)ptr)
+			{
+				ptr2 = (delegate*<void>*)((nint)ptr2 - 4);
+				delegate*<void> func = *ptr2;
+				if (func != null)
+				{
+					func();
+				}
+			}
+			Marshal.FreeHGlobal(new IntPtr(ptr));
+		}
+		*__ponexitbegin_e = null;
+		*__ponexitend_e = null;
+		ReleaseLock();
+	}
+
+	[SecurityCritical]
+	internal static unsafe void _exit_callback()
+	{
+		fixed (delegate*<void>** ptr = &jo)
+		{
+			fixed (delegate*<void>** ptr2 = &js)
+			{
+				RunExitTable(ptr, ptr2);
+			}
+		}
+	}
+
+	[SecurityCritical]
+	internal static unsafe void _app_exit_callback()
+	{
+		fixed (delegate*<void>** ptr = &__onexitbegin_app_domain)
+		{
+			fixed (delegate*<void>** ptr2 = &__onexitend_app_domain)
+			{
+				RunExitTable(ptr, ptr2);
+			}
+		}
 	}
 
 	/// <summary>

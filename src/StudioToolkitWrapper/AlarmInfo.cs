@@ -10,4 +10,17 @@ namespace StudioToolkitWrapper
                             ChangeRate = 22, 
                             DevP = 50, DevM = 100 };
 
+    /// <summary>
+    /// State is On when active and unacknowledged, Ack when active and acknowledged, Off when
+    /// inactive.
+    /// </summary>
+    public class AlarmItem
+    {
+        public string Key;
+        public AlarmType Type;
+        public AlarmState State;
+        public bool AckReq;
+        public bool Active;
+    }
+
 }

@@ -20,4 +20,11 @@ namespace StudioToolkitWrapper
         StringExpression,
         Expression
     }
+
+    public class DataSourceParameters
+    {
+        public string DataSource;
+        public string Condition;
+        public ExprType ConditionType;
+    }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace StudioToolkitWrapper
 {
@@ -29,9 +30,9 @@ public partial class AlarmWrapper : IDisposable
             {
                 itemStruct = Module1.ALGetAlarmItem(num2);
                 // Stops at the first null item, or at the first item whose leading 16-bit field
-                // and the lw result for offset 0x2ac are both zero. Later indices are not read, so
+                // and the key length at offset 0x2ac are both zero. Later indices are not read, so
                 // the list can hold fewer than nAlarms entries.
-                if ((itemStruct == null) || ((*((ushort*)itemStruct) == 0) && (Module1.lw((sbyte*)((byte*)itemStruct + 0x2ac)) == 0)))
+                if ((itemStruct == null) || ((*((ushort*)itemStruct) == 0) && (Module1.StrLen((sbyte*)((byte*)itemStruct + 0x2ac)) == 0)))
                 {
                     break;
                 }
@@ -45,6 +46,72 @@ public partial class AlarmWrapper : IDisposable
         }
         // This stays set until the first read of Reloaded, which clears it.
         m_isReloaded = true;
+    }
+
+    /// <summary>
+    /// Registers the watcher; only once that succeeds is the list loaded and the wrapper
+    /// initialized.
+    /// </summary>
+    private unsafe void Init()
+    {
+        fixed (char* name = m_watcherName)
+        {
+            if (Module1.ALWatcherRegister(name, m_timeOut, m_queueSize) != 0)
+            {
+                LoadAlarms();
+                m_isInitialized = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Takes every change queued for the watcher, oldest first; null when none is queued.
+    /// </summary>
+    private unsafe List<AlarmItem> DequeueAlarms()
+    {
+        List<AlarmItem> items = null;
+        CAlarmItem itemStruct;
+
+        fixed (char* name = m_watcherName)
+        {
+            while (Module1.ALWatcherDequeueAlarm(name, &itemStruct) != 0)
+            {
+                if (items == null)
+                    items = new List<AlarmItem>();
+                items.Add(ConvertAlarmItem(&itemStruct));
+            }
+        }
+        return items;
+    }
+
+    /// <summary>
+    /// Reads the type at +0, the flags at +2 (bit 0 active, bit 1 acknowledgement required) and
+    /// the ANSI key at +0x2ac.
+    /// </summary>
+    private unsafe AlarmItem ConvertAlarmItem(CAlarmItem* itemStruct)
+    {
+        AlarmItem item = new AlarmItem();
+        ushort flags = *((ushort*)((byte*)itemStruct + 2));
+
+        item.Key = new string((sbyte*)((byte*)itemStruct + 0x2ac));
+        item.Type = (AlarmType)(*((ushort*)itemStruct));
+        item.Active = (flags & 1) != 0;
+        item.AckReq = (flags & 2) != 0;
+        if (!item.Active)
+            item.State = AlarmState.Off;
+        else if (item.AckReq)
+            item.State = AlarmState.On;
+        else
+            item.State = AlarmState.Ack;
+        return item;
+    }
+
+    private unsafe void wm()
+    {
+        fixed (char* name = m_watcherName)
+        {
+            Module1.ALWatcherUnregister(name);
+        }
     }
 
     public AlarmWrapper(string watcherName, uint dwTimeOut, uint dwQueueSize)
@@ -226,6 +293,84 @@ public class DataSourceWrapper
         System.Threading.Monitor.Exit(this);
     }
 
+    /// <summary>
+    /// Runs the pending requests one at a time, as TrendWrapper does: the header row names the
+    /// columns, and each row's values come back in Fields order.
+    /// </summary>
+    public unsafe void ProcessRequests()
+    {
+        char* buffer = stackalloc char[1024];
+
+        while (true)
+        {
+            DataSourceRequest req = null;
+            System.Threading.Monitor.Enter(this);
+            foreach (DataSourceRequest pending in m_pendingRequests.Values)
+            {
+                req = pending;
+                break;
+            }
+            if (req != null)
+            {
+                m_pendingRequests.Remove(req.ID);
+                m_currentRequest = req;
+            }
+            System.Threading.Monitor.Exit(this);
+            if (req == null)
+                return;
+
+            DataSourceRequestResult result;
+            int nColumns = 0;
+            if (req.Fields == null || req.Fields.Count == 0)
+                result = DataSourceRequestResult.InvalidNumberOfFields;
+            else if (String.IsNullOrEmpty(req.Parameters.DataSource))
+                result = DataSourceRequestResult.InvalidRequest;
+            else
+            {
+                fixed (char* name = req.Parameters.DataSource)
+                fixed (char* condition = req.Parameters.Condition)
+                {
+                    nColumns = Module1.DBRequestFromDataSource((int)req.Parameters.ConditionType, name, condition);
+                }
+                result = (nColumns == 0) ? DataSourceRequestResult.ServerCallFailed : DataSourceRequestResult.Ok;
+            }
+            if (result == DataSourceRequestResult.Ok)
+            {
+                // The cursor starts on the header row.
+                List<string> columns = new List<string>();
+                for (int i = 0; i < nColumns; i++)
+                {
+                    Module1.DBGetValueFromDataSource(i, buffer, 1024);
+                    columns.Add(new string(buffer));
+                }
+                List<int> indices = new List<int>();
+                foreach (string field in req.Fields)
+                {
+                    indices.Add(columns.IndexOf(field));
+                    if (indices[indices.Count - 1] < 0)
+                        result = DataSourceRequestResult.NoColMatch;
+                }
+                if (result == DataSourceRequestResult.Ok)
+                {
+                    req.Lines = new List<List<string>>();
+                    while (Module1.DBMoveNextFromDataSource() != 0)
+                    {
+                        List<string> line = new List<string>();
+                        foreach (int index in indices)
+                        {
+                            Module1.DBGetValueFromDataSource(index, buffer, 1024);
+                            line.Add(new string(buffer));
+                        }
+                        req.Lines.Add(line);
+                    }
+                    if (req.Lines.Count == 0)
+                        result = DataSourceRequestResult.NoData;
+                }
+            }
+            CompleteRequest(req, result);
+        }
+    }
+
     public Dictionary<string, DataSourceRequest> GetCompletedRequests()
     {
         Dictionary<string, DataSourceRequest> result;
@@ -257,7 +402,7 @@ public class Helpers
         m_nSMAChangesCounter = -1;
         m_timeNextConnection= null;
     }
-    private bool IsSMAChangesCounterChanged()
+    public bool IsSMAChangesCounterChanged()
     {
         int nCurrent = (int)Module1.APGetSMAChangesCounter();
         if (m_nSMAChangesCounter == -1)
@@ -282,6 +427,28 @@ public partial class RemoteAuthentication : IDisposable
     private unsafe void* m_secHandle;
     private unsafe CSecurityCallBack* m_callback;
     private unsafe CTagAccess* m_tagAccess;
+
+    /// <summary>
+    /// The callback and tag-access objects live in unmanaged memory, handed to the security
+    /// module, until wz frees them.
+    /// </summary>
+    public unsafe RemoteAuthentication()
+    {
+        m_callback = (CSecurityCallBack*)Marshal.AllocHGlobal(sizeof(CSecurityCallBack)).ToPointer();
+        m_tagAccess = (CTagAccess*)Marshal.AllocHGlobal(sizeof(CTagAccess)).ToPointer();
+        m_secHandle = Module1.SecurityInitialize((UniSoftInterfaces.ITagAccess*)m_tagAccess, (SecurityManagement.ICallBack*)m_callback, null, 0);
+    }
+
+    private unsafe void wz()
+    {
+        Module1.SecurityClose(m_secHandle);
+        Marshal.FreeHGlobal(new IntPtr(m_callback));
+        Marshal.FreeHGlobal(new IntPtr(m_tagAccess));
+        m_secHandle = null;
+        m_callback = null;
+        m_tagAccess = null;
+    }
+
     public bool Logoff()
     {
         SecurityReturnStatus status = Module1.qr();

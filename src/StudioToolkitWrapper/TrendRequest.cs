@@ -28,6 +28,12 @@ namespace StudioToolkitWrapper
         }
     }
 
+    public class TrendSample
+    {
+        public DateTime Time;
+        public double Value;
+    }
+
     public enum TrendRequestResult
     {
         Ok,

@@ -73,6 +73,70 @@ namespace StudioToolkitWrapper
             Monitor.Exit(this);
         }
 
+        /// <summary>
+        /// Runs the pending requests one at a time: each becomes the current request under the
+        /// lock, asks the runtime for every tag outside it, and ends through CompleteRequest, so a
+        /// cancel during the run drops its result.
+        /// </summary>
+        public unsafe void ProcessRequests()
+        {
+            while (true) {
+                TrendRequest req = null;
+                Monitor.Enter(this);
+                foreach (TrendRequest pending in m_pendingRequests.Values) {
+                    req = pending;
+                    break;
+                }
+                if (req != null) {
+                    m_pendingRequests.Remove(req.Context);
+                    m_currentRequest = req;
+                }
+                Monitor.Exit(this);
+                if (req == null)
+                    return;
+
+                TrendRequestResult result;
+                if (req.Tags == null || req.Tags.Count == 0) {
+                    result = TrendRequestResult.InvalidNumberOfTags;
+                } else if (req.End < req.Start) {
+                    result = TrendRequestResult.InvalidRequest;
+                } else {
+                    long start = req.Start.ToFileTime();
+                    long end = req.End.ToFileTime();
+                    req.Samples = new Dictionary<string, List<TrendSample>>();
+                    req.HasMoreData = new Dictionary<string, bool>();
+                    result = TrendRequestResult.NoData;
+                    foreach (string tag in req.Tags) {
+                        int count = 0;
+                        byte* buffer = null;
+                        int ok;
+                        fixed (char* pszTag = tag) {
+                            ok = Module1.TRGetSamplesBuffer(pszTag, (_FILETIME*)&start, (_FILETIME*)&end, req.NumSamples, req.ShortTimeOut, req.LongTimeOut, &count, &buffer);
+                        }
+                        if (ok == 0) {
+                            result = TrendRequestResult.ServerCallFailed;
+                            break;
+                        }
+                        // Each record is a FILETIME followed by the value, 16 bytes.
+                        List<TrendSample> samples = new List<TrendSample>();
+                        for (int i = 0; i < count; i++) {
+                            TrendSample sample = new TrendSample();
+                            sample.Time = ToDate((_FILETIME*)(buffer + i * 16));
+                            sample.Value = *(double*)(buffer + i * 16 + 8);
+                            samples.Add(sample);
+                        }
+                        if (buffer != null)
+                            Module1.StudioMemFree(buffer);
+                        req.Samples[tag] = samples;
+                        req.HasMoreData[tag] = req.NumSamples > 0 && count == req.NumSamples;
+                        if (count > 0)
+                            result = TrendRequestResult.Ok;
+                    }
+                }
+                CompleteRequest(req, result);
+            }
+        }
+
         public Dictionary<object, TrendRequest> GetCompletedRequests()
         {
             Monitor.Enter(this);

@@ -1,0 +1,9 @@
+namespace CrtImplementationDetails
+{
+    internal enum Progress
+    {
+        NotStarted,
+        Started,
+        Finished
+    }
+}

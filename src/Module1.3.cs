@@ -527,7 +527,7 @@ internal partial class Module1
 	{
 		if (bAllowConstant)
 		{
-			*dValue = _wtoi(pszTagName);
+			*dValue = _wtof(pszTagName);
 			return true;
 		}
 		return false;

@@ -182,12 +182,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
-    [DllImport("*", EntryPoint = "_CxxThrowException@8", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("*", EntryPoint = "__CxxUnregisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("*", EntryPoint = "_CreateFrameInfo", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("*", EntryPoint = "__CxxQueryExceptionSize", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxQueryExceptionSize();
@@ -249,7 +249,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* malloc(uint p0);
 
-    [DllImport("KERNEL32.dll", EntryPoint = "RaiseException", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("*", EntryPoint = "_CxxThrowException@8", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -481,7 +481,7 @@ internal partial class Module1
     /// The return value is the integer read for the given section and key. When the key is absent,
     /// the default argument is returned unchanged.
     /// </summary>
-    [DllImport("KERNEL32.dll", EntryPoint = "GetPrivateProfileIntW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("OperTraceSmaWrapper-AIO.dll", EntryPoint = "APGetInt", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int APGetInt(char* p0, char* p1, int p2);
@@ -504,6 +504,11 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wtoi(char* p0);
+
+    [DllImport("msvcr71.dll", EntryPoint = "_wtof", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe double _wtof(char* p0);
 
     [DllImport("KERNEL32.dll", EntryPoint = "LoadLibraryW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]

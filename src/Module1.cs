@@ -400,6 +400,11 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int _wtoi(char* param_0);
 
+	[DllImport("msvcr120.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe double _wtof(char* param_0);
+
 	[DllImport("VCRUNTIME140.dll", EntryPoint = "__CxxUnregisterExceptionObject#METADATA", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -2459,14 +2464,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Only the integer part is parsed, so "12.5" gives 12.0.
+	/// The fractional part is parsed too, so "12.5" gives 12.5.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, double* dValue, [MarshalAs(UnmanagedType.U1)] bool bAllowConstant)
 	{
 		if (bAllowConstant)
 		{
-			*dValue = _wtoi(pszTagName);
+			*dValue = _wtof(pszTagName);
 			return true;
 		}
 		return false;
@@ -3499,7 +3504,7 @@ internal partial class Module1
 							// A smaller growth is tried when the first ReAllocHGlobal throws. If
 							// this one throws too, the outer catch leaves registered null and the
 							// result stays -1.
-							IntPtr intPtr2 = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+							IntPtr intPtr2 = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
 							ptr2 = (delegate*<void>*)((nint)intPtr2.ToPointer() - (nint)ptr + (nint)ptr2);
 							ptr = (delegate*<void>*)intPtr2.ToPointer();
 							*__pexit_list_size += 4u;

@@ -61,4 +61,19 @@ public class DataSourceWrapperTests
         Assert.Equal(new[] { "same" }, completed.Keys);
         Assert.Equal(new[] { "Milk" }, completed["same"].Lines[0]);
     }
+
+    [Fact]
+    public void ARepeatedUncollectedIdThrowsButReleasesTheWrapper()
+    {
+        var sources = new DataSourceWrapper();
+        sources.AddRequest(Request("again", "Batches", "", "Id"));
+        sources.ProcessRequests();
+        sources.AddRequest(Request("again", "Batches", "", "Id"));
+
+        Assert.Throws<System.ArgumentException>(() => sources.ProcessRequests());
+
+        var collect = System.Threading.Tasks.Task.Run(() => sources.GetCompletedRequests());
+        Assert.True(collect.Wait(5000));
+        Assert.Equal(new[] { "again" }, collect.Result.Keys);
+    }
 }

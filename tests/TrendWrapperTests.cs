@@ -71,4 +71,20 @@ public class TrendWrapperTests
         Assert.Equal(new object[] { "kept" }, completed.Keys);
         Assert.Empty(trends.GetCompletedRequests());
     }
+
+    [Fact]
+    public void ARepeatedUncollectedContextThrowsButReleasesTheWrapper()
+    {
+        TestData.Write("trend/Torque.txt", "1000;1");
+        var trends = new TrendWrapper();
+        trends.AddRequest(Request("again", 0, 5000, "Torque"));
+        trends.ProcessRequests();
+        trends.AddRequest(Request("again", 0, 5000, "Torque"));
+
+        Assert.Throws<ArgumentException>(() => trends.ProcessRequests());
+
+        var collect = System.Threading.Tasks.Task.Run(() => trends.GetCompletedRequests());
+        Assert.True(collect.Wait(5000));
+        Assert.Equal(new object[] { "again" }, collect.Result.Keys);
+    }
 }

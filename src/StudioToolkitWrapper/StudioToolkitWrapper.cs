@@ -247,15 +247,21 @@ public class DataSourceWrapper
     {
         System.Threading.Monitor.Enter(this);
         // The result of a cancelled request is dropped. The flag is cleared so the next request
-        // starts uncancelled.
-        if (!m_currentIsCancelled)
+        // starts uncancelled, and the lock is released even when Add throws on an uncollected ID.
+        try
         {
-            req.Result = result;
-            m_completedRequests.Add(req.ID, req);
+            if (!m_currentIsCancelled)
+            {
+                req.Result = result;
+                m_completedRequests.Add(req.ID, req);
+            }
         }
-        m_currentIsCancelled = false;
-        m_currentRequest = null;
-        System.Threading.Monitor.Exit(this);
+        finally
+        {
+            m_currentIsCancelled = false;
+            m_currentRequest = null;
+            System.Threading.Monitor.Exit(this);
+        }
     }
 
     public DataSourceWrapper()

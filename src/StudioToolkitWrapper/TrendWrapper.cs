@@ -26,18 +26,21 @@ namespace StudioToolkitWrapper
 
         /// <summary>
         /// A cancelled current request is dropped, not recorded. Add throws if an uncollected
-        /// completed request already has this Context.
+        /// completed request already has this Context; the lock is still released.
         /// </summary>
         void CompleteRequest(TrendRequest req, TrendRequestResult result)
         {
             Monitor.Enter(this);
-            if (!m_currentIsCancelled) {
-                req.Result = result;
-                m_completedRequests.Add(req.Context, req);
+            try {
+                if (!m_currentIsCancelled) {
+                    req.Result = result;
+                    m_completedRequests.Add(req.Context, req);
+                }
+            } finally {
+                m_currentIsCancelled = false;
+                m_currentRequest = null;
+                Monitor.Exit(this);
             }
-            m_currentIsCancelled = false;
-            m_currentRequest = null;
-            Monitor.Exit(this);
         }
 
 

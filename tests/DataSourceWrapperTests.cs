@@ -63,7 +63,7 @@ public class DataSourceWrapperTests
     }
 
     [Fact]
-    public void ARepeatedUncollectedIdThrowsButReleasesTheWrapper()
+    public async System.Threading.Tasks.Task ARepeatedUncollectedIdThrowsButReleasesTheWrapper()
     {
         var sources = new DataSourceWrapper();
         sources.AddRequest(Request("again", "Batches", "", "Id"));
@@ -73,7 +73,7 @@ public class DataSourceWrapperTests
         Assert.Throws<System.ArgumentException>(() => sources.ProcessRequests());
 
         var collect = System.Threading.Tasks.Task.Run(() => sources.GetCompletedRequests());
-        Assert.True(collect.Wait(5000));
-        Assert.Equal(new[] { "again" }, collect.Result.Keys);
+        Assert.Same(collect, await System.Threading.Tasks.Task.WhenAny(collect, System.Threading.Tasks.Task.Delay(5000)));
+        Assert.Equal(new[] { "again" }, (await collect).Keys);
     }
 }

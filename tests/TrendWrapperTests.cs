@@ -73,7 +73,7 @@ public class TrendWrapperTests
     }
 
     [Fact]
-    public void ARepeatedUncollectedContextThrowsButReleasesTheWrapper()
+    public async System.Threading.Tasks.Task ARepeatedUncollectedContextThrowsButReleasesTheWrapper()
     {
         TestData.Write("trend/Torque.txt", "1000;1");
         var trends = new TrendWrapper();
@@ -84,7 +84,7 @@ public class TrendWrapperTests
         Assert.Throws<ArgumentException>(() => trends.ProcessRequests());
 
         var collect = System.Threading.Tasks.Task.Run(() => trends.GetCompletedRequests());
-        Assert.True(collect.Wait(5000));
-        Assert.Equal(new object[] { "again" }, collect.Result.Keys);
+        Assert.Same(collect, await System.Threading.Tasks.Task.WhenAny(collect, System.Threading.Tasks.Task.Delay(5000)));
+        Assert.Equal(new object[] { "again" }, (await collect).Keys);
     }
 }

@@ -20,10 +20,10 @@ internal partial class Module1
 	internal static c.Progress __scrt_native_startup_lock;
 
 	/// <summary>
-	/// DomainUnload uses this as a one-shot flag rather than as a depth.
+	/// Set to 1 once DomainUnload has run; nonzero blocks a second run until it is reset.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static int ConstrainedExecutionRegionDepth;
+	internal static int DomainUnloadHandled;
 
 	[FixedAddressValueType]
 	internal static c.Progress _Win_compat_lock;
@@ -47,10 +47,10 @@ internal partial class Module1
 	internal static unsafe void* __scrt_onexit_tables_lock;
 
 	/// <summary>
-	/// Serves as the on-exit lock's reference count in AddLockReference and RemoveLockReference.
+	/// The on-exit lock's reference count, kept by AddLockReference and RemoveLockReference.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static int _main_thread_id;
+	internal static int OnExitLockReferenceCount;
 
 	/// <summary>
 	/// Begin and end of the app-domain exit table, stored encoded with EncodePointer. The size
@@ -66,37 +66,38 @@ internal partial class Module1
 	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
 
 	/// <summary>
-	/// Start-up state: ix, the per-process initialisers ran; je, the native initialisers ran; jb,
-	/// they ran from the module constructor; iv, the default domain was initialised; iy, the number
-	/// of app domains that initialised the module.
+	/// Start-up state: InitializedPerProcess, the per-process initialisers ran; InitializedNative,
+	/// the native initialisers ran; InitializedNativeFromModuleConstructor, they ran from the
+	/// module constructor; InitializedDefaultDomain, the default domain was initialised;
+	/// AppDomainCount, the number of app domains that initialised the module.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static bool ix;
+	internal static bool InitializedPerProcess;
 
 	[FixedAddressValueType]
-	internal static bool je;
+	internal static bool InitializedNative;
 
 	[FixedAddressValueType]
-	internal static bool jb;
+	internal static bool InitializedNativeFromModuleConstructor;
 
 	[FixedAddressValueType]
-	internal static bool iv;
+	internal static bool InitializedDefaultDomain;
 
 	[FixedAddressValueType]
-	internal static int iy;
+	internal static int AppDomainCount;
 
 	/// <summary>
-	/// Begin and end of the module exit table, encoded like the app-domain table; jr counts its
-	/// entries.
+	/// Begin and end of the module exit table, encoded like the app-domain table;
+	/// __exit_list_size_m counts its entries.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* jo;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static unsafe delegate*<void>* js;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	[FixedAddressValueType]
-	internal static uint jr;
+	internal static uint __exit_list_size_m;
 
 	/// <summary>
 	/// uint.MaxValue means no DllMain reason has been recorded.
@@ -766,7 +767,7 @@ internal partial class Module1
 
 	internal static unsafe CMyBuffer* BufferAppend(CMyBuffer* b, af* val)
 	{
-		lf(b, val);
+		BufferAppendText(b, val);
 		return b;
 	}
 
@@ -774,7 +775,7 @@ internal partial class Module1
 	/// Appends the text's characters, without the terminator, at the buffer's length. A buffer too
 	/// small is first grown with BufferReallocate; when that fails nothing is appended.
 	/// </summary>
-	internal static unsafe void lf(CMyBuffer* b, af* val)
+	internal static unsafe void BufferAppendText(CMyBuffer* b, af* val)
 	{
 		uint num = (uint)(StringGetLength(val) * 2);
 		char* ptr;
@@ -905,13 +906,13 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitCleanup()
 	{
-		_atexit_m((delegate*<void>)(&lp));
+		_atexit_m((delegate*<void>)(&ExitCleanup));
 	}
 
 	/// <summary>
 	/// The module's statics hold no native resource, so there is nothing to release at exit.
 	/// </summary>
-	internal static void lp()
+	internal static void ExitCleanup()
 	{
 	}
 
@@ -983,7 +984,7 @@ internal partial class Module1
 		// A request within 35 of the uint limit wraps the padded size and lands here.
 		if (num <= _Bytes)
 		{
-			kc();
+			ThrowBadArrayNewLength();
 		}
 		uint num2 = (uint)@new(num);
 		// A failed allocation ends in _invoke_watson instead of returning null.
@@ -1001,7 +1002,7 @@ internal partial class Module1
 	/// <summary>
 	/// The length error that the allocators raise for a size they cannot represent.
 	/// </summary>
-	internal static void kc()
+	internal static void ThrowBadArrayNewLength()
 	{
 		throw new OverflowException("bad array new length");
 	}
@@ -1044,7 +1045,7 @@ internal partial class Module1
 		// Counts above 0x7FFFFFFF would overflow when doubled into a byte size.
 		if (num > 2147483647u)
 		{
-			kc();
+			ThrowBadArrayNewLength();
 		}
 		uint num2 = num << 1;
 		void* ptr;
@@ -1159,7 +1160,7 @@ internal partial class Module1
 		}
 		if (num3 > 0xFFFFFFFFu / width)
 		{
-			kc();
+			ThrowBadArrayNewLength();
 		}
 		uint num4 = num3 * width;
 		void* ptr;
@@ -1209,30 +1210,30 @@ internal partial class Module1
 		}
 		else if (_Newsize > num)
 		{
-			// Growth beyond capacity goes to nv. Growth within capacity fills the new slots in
-			// place after last.
+			// Growth beyond capacity goes to MathValueVectorGrow. Growth within capacity fills the
+			// new slots in place after last.
 			if (_Newsize > (uint)((*(int*)((nint)b + 8) - *(int*)b) / 2088))
 			{
-				nv(b, _Newsize, _Val);
+				MathValueVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				CMathValue* ptr = (CMathValue*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)nw(ptr, _Newsize - num, (std.bn*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeMathValues(ptr, _Newsize - num, (std.bn*)b);
 			}
 		}
 	}
 
-	internal static unsafe void nv(std.bg* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void MathValueVectorGrow(std.bg* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2088);
 		uint num2;
 		CMathValue* ptr = (CMathValue*)VectorReallocate((int*)b, _Newsize, 2088u, &num2);
-		nw((CMathValue*)((nint)ptr + (int)(num * 2088u)), _Newsize - num, (std.bn*)b);
+		ValueInitializeMathValues((CMathValue*)((nint)ptr + (int)(num * 2088u)), _Newsize - num, (std.bn*)b);
 		MathValueVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CMathValue* nw(CMathValue* _First, uint _Count, std.bn* _Al)
+	internal static unsafe CMathValue* ValueInitializeMathValues(CMathValue* _First, uint _Count, std.bn* _Al)
 	{
 		return (CMathValue*)ValueInitialize((void*)_First, _Count * 2088u);
 	}
@@ -1251,26 +1252,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
 			{
-				nx(b, _Newsize, _Val);
+				IntVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				int* ptr = (int*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ny(ptr, _Newsize - num, (std.bo*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeInts(ptr, _Newsize - num, (std.bo*)b);
 			}
 		}
 	}
 
-	internal static unsafe void nx(std.bh* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void IntVectorGrow(std.bh* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		int* ptr = (int*)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		ny((int*)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bo*)b);
+		ValueInitializeInts((int*)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bo*)b);
 		IntVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe int* ny(int* _First, uint _Count, std.bo* _Al)
+	internal static unsafe int* ValueInitializeInts(int* _First, uint _Count, std.bo* _Al)
 	{
 		return (int*)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -1289,26 +1290,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)((*(int*)((nint)b + 8) - *(int*)b) / 10))
 			{
-				nz(b, _Newsize, _Val);
+				VarVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				CVar* ptr = (CVar*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)oa(ptr, _Newsize - num, (std.bp*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeVars(ptr, _Newsize - num, (std.bp*)b);
 			}
 		}
 	}
 
-	internal static unsafe void nz(std.bi* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void VarVectorGrow(std.bi* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 10);
 		uint num2;
 		CVar* ptr = (CVar*)VectorReallocate((int*)b, _Newsize, 10u, &num2);
-		oa((CVar*)((nint)ptr + (int)(num * 10u)), _Newsize - num, (std.bp*)b);
+		ValueInitializeVars((CVar*)((nint)ptr + (int)(num * 10u)), _Newsize - num, (std.bp*)b);
 		VarVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CVar* oa(CVar* _First, uint _Count, std.bp* _Al)
+	internal static unsafe CVar* ValueInitializeVars(CVar* _First, uint _Count, std.bp* _Al)
 	{
 		return (CVar*)ValueInitialize((void*)_First, _Count * 10u);
 	}
@@ -1324,26 +1325,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
 			{
-				ob(b, _Newsize, _Val);
+				VarPtrVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				CVar** ptr = (CVar**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)oc(ptr, _Newsize - num, (std.bq*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeVarPtrs(ptr, _Newsize - num, (std.bq*)b);
 			}
 		}
 	}
 
-	internal static unsafe void ob(std.bj* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void VarPtrVectorGrow(std.bj* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		CVar** ptr = (CVar**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		oc((CVar**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bq*)b);
+		ValueInitializeVarPtrs((CVar**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bq*)b);
 		VarPtrVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CVar** oc(CVar** _First, uint _Count, std.bq* _Al)
+	internal static unsafe CVar** ValueInitializeVarPtrs(CVar** _First, uint _Count, std.bq* _Al)
 	{
 		return (CVar**)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -1359,26 +1360,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
 			{
-				od(b, _Newsize, _Val);
+				AnsiPtrVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				sbyte** ptr = (sbyte**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)oe(ptr, _Newsize - num, (std.br*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeAnsiPtrs(ptr, _Newsize - num, (std.br*)b);
 			}
 		}
 	}
 
-	internal static unsafe void od(std.bk* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void AnsiPtrVectorGrow(std.bk* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		sbyte** ptr = (sbyte**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		oe((sbyte**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.br*)b);
+		ValueInitializeAnsiPtrs((sbyte**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.br*)b);
 		AnsiPtrVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe sbyte** oe(sbyte** _First, uint _Count, std.br* _Al)
+	internal static unsafe sbyte** ValueInitializeAnsiPtrs(sbyte** _First, uint _Count, std.br* _Al)
 	{
 		return (sbyte**)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -1394,26 +1395,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
 			{
-				of(b, _Newsize, _Val);
+				WidePtrVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				char** ptr = (char**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)og(ptr, _Newsize - num, (std.bs*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeWidePtrs(ptr, _Newsize - num, (std.bs*)b);
 			}
 		}
 	}
 
-	internal static unsafe void of(std.bl* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void WidePtrVectorGrow(std.bl* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		char** ptr = (char**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		og((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bs*)b);
+		ValueInitializeWidePtrs((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bs*)b);
 		WidePtrVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe char** og(char** _First, uint _Count, std.bs* _Al)
+	internal static unsafe char** ValueInitializeWidePtrs(char** _First, uint _Count, std.bs* _Al)
 	{
 		return (char**)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -1432,26 +1433,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)((*(int*)((nint)b + 8) - *(int*)b) / 36))
 			{
-				oh(b, _Newsize, _Val);
+				MessageVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				CUniMessage* ptr = (CUniMessage*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)oi(ptr, _Newsize - num, (std.bt*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeMessages(ptr, _Newsize - num, (std.bt*)b);
 			}
 		}
 	}
 
-	internal static unsafe void oh(std.bm* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void MessageVectorGrow(std.bm* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 36);
 		uint num2;
 		CUniMessage* ptr = (CUniMessage*)VectorReallocate((int*)b, _Newsize, 36u, &num2);
-		oi((CUniMessage*)((nint)ptr + (int)(num * 36u)), _Newsize - num, (std.bt*)b);
+		ValueInitializeMessages((CUniMessage*)((nint)ptr + (int)(num * 36u)), _Newsize - num, (std.bt*)b);
 		MessageVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CUniMessage* oi(CUniMessage* _First, uint _Count, std.bt* _Al)
+	internal static unsafe CUniMessage* ValueInitializeMessages(CUniMessage* _First, uint _Count, std.bt* _Al)
 	{
 		return (CUniMessage*)ValueInitialize((void*)_First, _Count * 36u);
 	}
@@ -1467,26 +1468,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 2))
 			{
-				oj(b, _Newsize, _Val);
+				StringVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				char** ptr = (char**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ok(ptr, _Newsize - num, (std.bu*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeStrings(ptr, _Newsize - num, (std.bu*)b);
 			}
 		}
 	}
 
-	internal static unsafe void oj(std.be* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void StringVectorGrow(std.be* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		char** ptr = (char**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		ok((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bu*)b);
+		ValueInitializeStrings((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bu*)b);
 		StringVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe char** ok(char** _First, uint _Count, std.bu* _Al)
+	internal static unsafe char** ValueInitializeStrings(char** _First, uint _Count, std.bu* _Al)
 	{
 		return (char**)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -2288,15 +2289,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// qn tells whether security is enabled; qr logs the current user off, and nobody is logged on
-	/// since SecurityLogon fails.
+	/// SecurityIsEnabled tells whether security is enabled; SecurityLogoff logs the current user
+	/// off, and nobody is logged on since SecurityLogon fails.
 	/// </summary>
-	internal static int qn()
+	internal static int SecurityIsEnabled()
 	{
 		return 0;
 	}
 
-	internal static SecurityReturnStatus qr()
+	internal static SecurityReturnStatus SecurityLogoff()
 	{
 		return SecurityReturnStatus.NotLoggedOn;
 	}
@@ -2536,7 +2537,7 @@ internal partial class Module1
 	/// block already held, nothing changes; else the text moves to a zeroed GlobalAlloc block of
 	/// nSize characters, which AlarmItemDestroy later frees with GlobalFree.
 	/// </summary>
-	internal static unsafe void ls(af* pThis, int nSize)
+	internal static unsafe void StringReserve(af* pThis, int nSize)
 	{
 		int num;
 		if (*(int*)((nint)pThis + 132) == 0)
@@ -2576,8 +2577,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Grows the string to old length + appended length + 1 before appending, so "AB" plus "CDE"
-	/// asks ls for 6. The buffer pointer and capacity are read after ls because growth can move the
-	/// text from the inline buffer to a heap block.
+	/// asks StringReserve for 6. The buffer pointer and capacity are read after StringReserve
+	/// because growth can move the text from the inline buffer to a heap block.
 	/// </summary>
 	internal static unsafe af* StringAppend(af* pThis, char* psz)
 	{
@@ -2591,7 +2592,7 @@ internal partial class Module1
 			}
 			while (*(short*)ptr != 0);
 		}
-		ls(pThis, (int)(num + ((nint)ptr - (nint)psz >> 1) + 1));
+		StringReserve(pThis, (int)(num + ((nint)ptr - (nint)psz >> 1) + 1));
 		char* ptr2 = (char*)*(int*)((nint)pThis + 132);
 		char* ptr3;
 		if (ptr2 != null)
@@ -2676,26 +2677,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 3))
 			{
-				sm(b, _Newsize, _Val);
+				FileTimeVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				_FILETIME* ptr = (_FILETIME*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)sn(ptr, _Newsize - num, (std.cn*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeFileTimes(ptr, _Newsize - num, (std.cn*)b);
 			}
 		}
 	}
 
-	internal static unsafe void sm(std.cm* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void FileTimeVectorGrow(std.cm* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 8);
 		uint num2;
 		_FILETIME* ptr = (_FILETIME*)VectorReallocate((int*)b, _Newsize, 8u, &num2);
-		sn((_FILETIME*)((nint)ptr + (int)(num * 8u)), _Newsize - num, (std.cn*)b);
+		ValueInitializeFileTimes((_FILETIME*)((nint)ptr + (int)(num * 8u)), _Newsize - num, (std.cn*)b);
 		FileTimeVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe _FILETIME* sn(_FILETIME* _First, uint _Count, std.cn* _Al)
+	internal static unsafe _FILETIME* ValueInitializeFileTimes(_FILETIME* _First, uint _Count, std.cn* _Al)
 	{
 		return (_FILETIME*)ValueInitialize((void*)_First, _Count * 8u);
 	}
@@ -2714,26 +2715,26 @@ internal partial class Module1
 		{
 			if (_Newsize > (uint)(*(int*)((nint)b + 8) - *(int*)b >> 1))
 			{
-				so(b, _Newsize, _Val);
+				WordVectorGrow(b, _Newsize, _Val);
 			}
 			else
 			{
 				ushort* ptr = (ushort*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)sp(ptr, _Newsize - num, (std.co*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeWords(ptr, _Newsize - num, (std.co*)b);
 			}
 		}
 	}
 
-	internal static unsafe void so(std.cl* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void WordVectorGrow(std.cl* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2);
 		uint num2;
 		ushort* ptr = (ushort*)VectorReallocate((int*)b, _Newsize, 2u, &num2);
-		sp((ushort*)((nint)ptr + (int)(num * 2u)), _Newsize - num, (std.co*)b);
+		ValueInitializeWords((ushort*)((nint)ptr + (int)(num * 2u)), _Newsize - num, (std.co*)b);
 		WordVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe ushort* sp(ushort* _First, uint _Count, std.co* _Al)
+	internal static unsafe ushort* ValueInitializeWords(ushort* _First, uint _Count, std.co* _Al)
 	{
 		return (ushort*)ValueInitialize((void*)_First, _Count * 2u);
 	}
@@ -2951,17 +2952,18 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Whether the module has per-process (ti) or native (tj) initialisers. This module has no
-	/// initialiser tables, so neither has any.
+	/// Whether the module has per-process (HasPerProcessInitializers) or native
+	/// (HasNativeInitializers) initialisers. This module has no initialiser tables, so neither has
+	/// any.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool ti()
+	internal static bool HasPerProcessInitializers()
 	{
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool tj()
+	internal static bool HasNativeInitializers()
 	{
 		return false;
 	}
@@ -2973,7 +2975,7 @@ internal partial class Module1
 		int result;
 		// Pending when either condition holds. The second condition also needs native startup
 		// state to be uninitialized.
-		if ((ti() && !ix) || (tj() && !je && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
+		if ((HasPerProcessInitializers() && !InitializedPerProcess) || (HasNativeInitializers() && !InitializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
 		{
 			result = 1;
 		}
@@ -2987,21 +2989,21 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsDefaultDomainReady()
 	{
-		return iv;
+		return InitializedDefaultDomain;
 	}
 
 	/// <summary>
 	/// Each Reset puts one piece of startup state back to its initial value so the next
-	/// initialisation runs again. Resetting ConstrainedExecutionRegionDepth re-arms DomainUnload.
+	/// initialisation runs again. Resetting DomainUnloadHandled re-arms DomainUnload.
 	/// </summary>
 	internal static void ResetDomainUnloadEventHandlerReferenceCount()
 	{
 		DomainUnloadEventHandlerReferenceCount = 0;
 	}
 
-	internal static void ResetConstrainedExecutionRegionDepth()
+	internal static void ResetDomainUnloadHandled()
 	{
-		ConstrainedExecutionRegionDepth = 0;
+		DomainUnloadHandled = 0;
 	}
 
 	internal static void ResetExitProcessCallbackHandled()
@@ -3030,17 +3032,18 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The message is set before tm runs, so a failure there is reported with this text.
+	/// The message is set before RunDefaultDomainCallbackIfPending runs, so a failure there is
+	/// reported with this text.
 	/// </summary>
 	[SecuritySafeCritical]
 	internal static unsafe void InitializeDefaultAppDomain(c.LanguageSupport* pThis)
 	{
 		GcRootSetString((cs*)pThis, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		tm();
+		RunDefaultDomainCallbackIfPending();
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe void tm()
+	internal static unsafe void RunDefaultDomainCallbackIfPending()
 	{
 		if (IsNativeInitializationPending())
 		{
@@ -3067,22 +3070,22 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the exit callbacks before CRT termination. When jb is set, _cexit runs and native
-	/// startup state returns to uninitialized, which lets IsNativeInitializationPending report
-	/// pending again.
+	/// Runs the exit callbacks before CRT termination. When InitializedNativeFromModuleConstructor
+	/// is set, _cexit runs and native startup state returns to uninitialized, which lets
+	/// IsNativeInitializationPending report pending again.
 	/// </summary>
 	[SecurityCritical]
 	internal static unsafe int DomainExitCallback(void* cookie)
 	{
 		_exit_callback();
-		ix = false;
-		if (jb)
+		InitializedPerProcess = false;
+		if (InitializedNativeFromModuleConstructor)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			jb = false;
+			InitializedNativeFromModuleConstructor = false;
 		}
-		je = false;
+		InitializedNative = false;
 		return 0;
 	}
 
@@ -3090,19 +3093,19 @@ internal partial class Module1
 	/// Runs DomainExitCallback once for a default domain that was initialised.
 	/// </summary>
 	[SecurityCritical]
-	internal static unsafe void ue()
+	internal static unsafe void UninitializeDefaultDomain()
 	{
-		if (iv)
+		if (InitializedDefaultDomain)
 		{
 			DomainExitCallback(null);
-			iv = false;
+			InitializedDefaultDomain = false;
 		}
 	}
 
 	/// <summary>
-	/// Runs once per arming. Interlocked.Exchange sets ConstrainedExecutionRegionDepth to 1, and
+	/// Runs once per arming. Interlocked.Exchange sets DomainUnloadHandled to 1, and
 	/// only the caller that saw 0 proceeds, so repeated unload events are ignored until
-	/// ResetConstrainedExecutionRegionDepth. Nothing runs while
+	/// ResetDomainUnloadHandled. Nothing runs while
 	/// DomainUnloadEventHandlerReferenceCount is 0.
 	/// </summary>
 	[SecurityCritical]
@@ -3110,23 +3113,24 @@ internal partial class Module1
 	[PrePrepareMethod]
 	internal static void DomainUnload(object A_0, EventArgs A_1)
 	{
-		if (DomainUnloadEventHandlerReferenceCount != 0 && Interlocked.Exchange(ref ConstrainedExecutionRegionDepth, 1) == 0)
+		if (DomainUnloadEventHandlerReferenceCount != 0 && Interlocked.Exchange(ref DomainUnloadHandled, 1) == 0)
 		{
-			// The decrement is taken before the callback runs, but ue waits until the callback
-			// finishes, and only for the caller that brought iy to zero.
-			bool flag = Interlocked.Decrement(ref iy) == 0;
+			// The decrement is taken before the callback runs, but UninitializeDefaultDomain waits
+			// until the callback finishes, and only for the caller that brought AppDomainCount to
+			// zero.
+			bool flag = Interlocked.Decrement(ref AppDomainCount) == 0;
 			CallAppExitCallback();
 			if (flag)
 			{
-				ue();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
 
 	/// <summary>
-	/// Undoes one increment of iy and runs the app exit callback; ue runs only when this decrement
-	/// reaches zero. Any failure here is wrapped together with innerException, so the first cause
-	/// is kept.
+	/// Undoes one increment of AppDomainCount and runs the app exit callback;
+	/// UninitializeDefaultDomain runs only when this decrement reaches zero. Any failure here is
+	/// wrapped together with innerException, so the first cause is kept.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
@@ -3135,11 +3139,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool num = Interlocked.Decrement(ref iy) == 0;
+			bool num = Interlocked.Decrement(ref AppDomainCount) == 0;
 			CallAppExitCallback();
 			if (num)
 			{
-				ue();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -3168,9 +3172,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Sets a failure message in the GC root before ub runs, so an exception from ub is rethrown as
-	/// ModuleLoadException carrying that text. Any later GcRootSetString replaces the text, so the
-	/// message names the most recent step that set one.
+	/// Sets a failure message in the GC root before RunStartupSequence runs, so an exception from
+	/// RunStartupSequence is rethrown as ModuleLoadException carrying that text. Any later
+	/// GcRootSetString replaces the text, so the message names the most recent step that set one.
 	/// </summary>
 	[DebuggerStepThrough]
 	[SecurityCritical]
@@ -3191,10 +3195,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref iy);
+				Interlocked.Increment(ref AppDomainCount);
 				flag = true;
 			}
-			ub(pThis);
+			RunStartupSequence(pThis);
 		}
 		catch (Exception innerException)
 		{
@@ -3222,14 +3226,14 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void ub(c.LanguageSupport* pThis)
+	internal static unsafe void RunStartupSequence(c.LanguageSupport* pThis)
 	{
 		GcRootSetString((cs*)pThis, "The C++ module failed to load during module exit table initialization.\n");
 		_initatexit_m();
 		GcRootSetString((cs*)pThis, "The C++ module failed to load during appdomain exit table initialization.\n");
 		_initatexit_app_domain();
 		InitializeDefaultAppDomain(pThis);
-		iv = true;
+		InitializedDefaultDomain = true;
 		InitializeUninitializer(pThis);
 	}
 
@@ -3292,21 +3296,21 @@ internal partial class Module1
 	internal static unsafe void SetLockObject(object value)
 	{
 		__scrt_onexit_tables_lock = null;
-		uq(value);
+		StoreLockObject(value);
 	}
 
 	/// <summary>
-	/// uq stores the lock object through a new GCHandle, ur reads it (null without one), us frees
-	/// the handle.
+	/// StoreLockObject stores the lock object through a new GCHandle, GetLockObject reads it (null
+	/// without one), FreeLockHandle frees the handle.
 	/// </summary>
 	[SecurityCritical]
-	internal static unsafe void uq(object value)
+	internal static unsafe void StoreLockObject(object value)
 	{
 		__scrt_onexit_tables_lock = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
 
 	[SecurityCritical]
-	internal static object ur()
+	internal static object GetLockObject()
 	{
 		ValueType lockHandle = GetLockHandle();
 		if (lockHandle != null)
@@ -3317,7 +3321,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe void us()
+	internal static unsafe void FreeLockHandle()
 	{
 		ValueType lockHandle = GetLockHandle();
 		if (lockHandle != null)
@@ -3333,7 +3337,7 @@ internal partial class Module1
 	internal static bool IsLockInitialized()
 	{
 		int result;
-		if (ur() == null)
+		if (GetLockObject() == null)
 		{
 			result = 0;
 		}
@@ -3345,8 +3349,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// _main_thread_id serves here as the lock's reference count. The first reference creates the
-	/// lock object and restarts the count at 0 before raising it to 1.
+	/// The first reference to the on-exit lock creates the lock object and restarts
+	/// OnExitLockReferenceCount at 0 before raising it to 1.
 	/// </summary>
 	[DebuggerStepThrough]
 	[SecurityCritical]
@@ -3355,22 +3359,22 @@ internal partial class Module1
 		if (!IsLockInitialized())
 		{
 			SetLockObject(new object());
-			_main_thread_id = 0;
+			OnExitLockReferenceCount = 0;
 		}
-		_main_thread_id++;
+		OnExitLockReferenceCount++;
 	}
 
 	/// <summary>
-	/// When the count drops to zero, us runs.
+	/// When the count drops to zero, FreeLockHandle runs.
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void RemoveLockReference()
 	{
-		_main_thread_id--;
-		if (_main_thread_id == 0)
+		OnExitLockReferenceCount--;
+		if (OnExitLockReferenceCount == 0)
 		{
-			us();
+			FreeLockHandle();
 		}
 	}
 
@@ -3378,14 +3382,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(ur());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(ur());
+		Monitor.Exit(GetLockObject());
 	}
 
 	/// <summary>
@@ -3539,11 +3543,11 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _atexit_m(delegate*<void> func)
 	{
-		fixed (uint* ptr = &jr)
+		fixed (uint* ptr = &__exit_list_size_m)
 		{
-			fixed (delegate*<void>** ptr2 = &js)
+			fixed (delegate*<void>** ptr2 = &__onexitend_m)
 			{
-				fixed (delegate*<void>** ptr3 = &jo)
+				fixed (delegate*<void>** ptr3 = &__onexitbegin_m)
 				{
 					return _atexit_helper(func, ptr, ptr2, ptr3);
 				}
@@ -3582,9 +3586,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void _exit_callback()
 	{
-		fixed (delegate*<void>** ptr = &jo)
+		fixed (delegate*<void>** ptr = &__onexitbegin_m)
 		{
-			fixed (delegate*<void>** ptr2 = &js)
+			fixed (delegate*<void>** ptr2 = &__onexitend_m)
 			{
 				RunExitTable(ptr, ptr2);
 			}
@@ -3615,9 +3619,9 @@ internal partial class Module1
 		int result = 0;
 		if (InitializeLock() == flag)
 		{
-			jo = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
-			js = jo;
-			jr = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		return result;

@@ -16,19 +16,19 @@ public partial class AlarmWrapper : IDisposable
     private unsafe void LoadAlarms()
     {
         CAlarmItem* itemStruct;
-        int num2;
+        int index;
         AlarmItem item;
 
         int nAlarms = Module1.ALGetListAlarmSize();
 
         // The whole list is rebuilt, and when a key appears twice the later item wins.
         m_currentAlarms = new Dictionary<string, AlarmItem>();
-        num2 = 0;
+        index = 0;
         if (0 < nAlarms)
         {
             do
             {
-                itemStruct = Module1.ALGetAlarmItem(num2);
+                itemStruct = Module1.ALGetAlarmItem(index);
                 // Stops at the first null item, or at the first item whose leading 16-bit field
                 // and the key length at offset 0x2ac are both zero. Later indices are not read, so
                 // the list can hold fewer than nAlarms entries.
@@ -40,9 +40,9 @@ public partial class AlarmWrapper : IDisposable
 
                 m_currentAlarms[item.Key] = item;
 
-                num2++;
+                index++;
             }
-            while (num2 < nAlarms);
+            while (index < nAlarms);
         }
         // This stays set until the first read of Reloaded, which clears it.
         m_isReloaded = true;
@@ -106,7 +106,7 @@ public partial class AlarmWrapper : IDisposable
         return item;
     }
 
-    private unsafe void wm()
+    private unsafe void UnregisterWatcher()
     {
         fixed (char* name = m_watcherName)
         {
@@ -195,7 +195,7 @@ public partial class AlarmWrapper : IDisposable
     {
         if (Disposing)
         {
-            this.wm();
+            this.UnregisterWatcher();
         }
     }
 
@@ -436,7 +436,7 @@ public partial class RemoteAuthentication : IDisposable
 
     /// <summary>
     /// The callback and tag-access objects live in unmanaged memory, handed to the security
-    /// module, until wz frees them.
+    /// module, until CloseSecurity frees them.
     /// </summary>
     public unsafe RemoteAuthentication()
     {
@@ -445,7 +445,7 @@ public partial class RemoteAuthentication : IDisposable
         m_secHandle = Module1.SecurityInitialize((UniSoftInterfaces.ITagAccess*)m_tagAccess, (SecurityManagement.ICallBack*)m_callback, null, 0);
     }
 
-    private unsafe void wz()
+    private unsafe void CloseSecurity()
     {
         Module1.SecurityClose(m_secHandle);
         Marshal.FreeHGlobal(new IntPtr(m_callback));
@@ -457,7 +457,7 @@ public partial class RemoteAuthentication : IDisposable
 
     public bool Logoff()
     {
-        SecurityReturnStatus status = Module1.qr();
+        SecurityReturnStatus status = Module1.SecurityLogoff();
         System.GC.KeepAlive(this);
 
         switch (status)
@@ -472,7 +472,7 @@ public partial class RemoteAuthentication : IDisposable
     }
     public bool IsSecurityEnabled()
     {
-        int res = Module1.qn();
+        int res = Module1.SecurityIsEnabled();
         System.GC.KeepAlive(this);
 
         // Any nonzero value counts as enabled.
@@ -482,7 +482,7 @@ public partial class RemoteAuthentication : IDisposable
     {
         if (Disposing)
         {
-            this.wz();
+            this.CloseSecurity();
         }
     }
 

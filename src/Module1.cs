@@ -765,7 +765,7 @@ internal partial class Module1
 		return (byte*)*(int*)((nint)b + 16);
 	}
 
-	internal static unsafe CMyBuffer* BufferAppend(CMyBuffer* b, af* val)
+	internal static unsafe CMyBuffer* BufferAppend(CMyBuffer* b, CIndString* val)
 	{
 		BufferAppendText(b, val);
 		return b;
@@ -775,7 +775,7 @@ internal partial class Module1
 	/// Appends the text's characters, without the terminator, at the buffer's length. A buffer too
 	/// small is first grown with BufferReallocate; when that fails nothing is appended.
 	/// </summary>
-	internal static unsafe void BufferAppendText(CMyBuffer* b, af* val)
+	internal static unsafe void BufferAppendText(CMyBuffer* b, CIndString* val)
 	{
 		uint num = (uint)(StringGetLength(val) * 2);
 		char* ptr;
@@ -868,9 +868,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Empties the four embedded strings at +76, +216, +356 and +496, each 140 bytes with the af
-	/// layout. Their heap buffers go back through GlobalFree, so they must come from GlobalAlloc.
-	/// Pointers and capacities are zeroed, so a second call frees nothing.
+	/// Empties the four embedded strings at +76, +216, +356 and +496, each 140 bytes with the
+	/// CIndString layout. Their heap buffers go back through GlobalFree, so they must come from
+	/// GlobalAlloc. Pointers and capacities are zeroed, so a second call frees nothing.
 	/// </summary>
 	internal static unsafe void AlarmItemDestroy(CAlarmItem* b)
 	{
@@ -917,11 +917,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// af layout: a heap pointer at +132, null while the 64-character inline buffer at +4 is in
-	/// use, and the heap capacity at +136. The scan is bounded by that capacity; when no terminator
-	/// lies inside it, an unbounded scan gives the length.
+	/// CIndString layout: a heap pointer at +132, null while the 64-character inline buffer at +4
+	/// is in use, and the heap capacity at +136. The scan is bounded by that capacity; when no
+	/// terminator lies inside it, an unbounded scan gives the length.
 	/// </summary>
-	internal static unsafe int StringGetLength(af* b)
+	internal static unsafe int StringGetLength(CIndString* b)
 	{
 		int num;
 		if (*(int*)((nint)b + 132) == 0)
@@ -1007,11 +1007,11 @@ internal partial class Module1
 		throw new OverflowException("bad array new length");
 	}
 
-	internal static unsafe void WideStringDestroy(std.ah* b)
+	internal static unsafe void WideStringDestroy(std.WideString* b)
 	{
 	}
 
-	internal static unsafe void BxtyDestroy(std.ai._Bxty* b)
+	internal static unsafe void BxtyDestroy(std._String_val._Bxty* b)
 	{
 	}
 
@@ -1020,25 +1020,25 @@ internal partial class Module1
 	/// 7 is the inline capacity that WideStringInit sets. After tidying, the string is empty and
 	/// inline again, so a second call frees nothing.
 	/// </summary>
-	internal static unsafe void WideStringTidy(std.ae* b)
+	internal static unsafe void WideStringTidy(std.WideStringData* b)
 	{
 		if (*(uint*)((nint)b + 20) > 7u)
 		{
-			WideCharDeallocate((std.aj*)b, (char*)*(int*)b, (uint)(*(int*)((nint)b + 20)));
+			WideCharDeallocate((std.WideCharAl*)b, (char*)*(int*)b, (uint)(*(int*)((nint)b + 20)));
 		}
 		*(int*)((nint)b + 16) = 0;
 		*(int*)((nint)b + 20) = 7;
 		*(short*)b = 0;
 	}
 
-	internal static unsafe void WideStringInit(std.ae* b)
+	internal static unsafe void WideStringInit(std.WideStringData* b)
 	{
 		*(int*)((nint)b + 16) = 0;
 		*(int*)((nint)b + 20) = 7;
 		*(short*)b = 0;
 	}
 
-	internal static unsafe char* WideCharAllocate(std.aj* _Al, uint* _Capacity)
+	internal static unsafe char* WideCharAllocate(std.WideCharAl* _Al, uint* _Capacity)
 	{
 		*(int*)_Capacity = *(int*)_Capacity + 1;
 		uint num = (uint)(*(int*)_Capacity);
@@ -1065,7 +1065,7 @@ internal partial class Module1
 		return (char*)ptr;
 	}
 
-	internal static unsafe void WideCharDeallocate(std.aj* _Al, char* _Old_ptr, uint _Capacity)
+	internal static unsafe void WideCharDeallocate(std.WideCharAl* _Al, char* _Old_ptr, uint _Capacity)
 	{
 		uint num = _Capacity * 2u + 2u;
 		void* ptr = (void*)_Old_ptr;
@@ -1091,7 +1091,7 @@ internal partial class Module1
 	/// Bit 0 of A_0 also frees the 12-byte vector object. The strings its elements point to are
 	/// never freed here.
 	/// </summary>
-	internal static unsafe void* StringVectorDeletingDestroy(std.be* b, uint A_0)
+	internal static unsafe void* StringVectorDeletingDestroy(std.StringVector* b, uint A_0)
 	{
 		StringVectorTidy(b);
 		if ((A_0 & 1u) != 0u)
@@ -1104,42 +1104,42 @@ internal partial class Module1
 	/// <summary>
 	/// pszValue must hold at least 1025 wide characters, the length passed to MTGetStringSecure.
 	/// </summary>
-	internal static unsafe char* MathValueToString(a.ag* pszValue, CMathValue* pValue)
+	internal static unsafe char* MathValueToString(MathValueString* pszValue, CMathValue* pValue)
 	{
 		return MTGetStringSecure((char*)pszValue, 1025, pValue);
 	}
 
-	internal static unsafe void MathValueVectorDestroy(std.bg* b)
+	internal static unsafe void MathValueVectorDestroy(std.MathValueVector* b)
 	{
 		MathValueVectorTidy(b);
 	}
 
-	internal static unsafe void IntVectorDestroy(std.bh* b)
+	internal static unsafe void IntVectorDestroy(std.IntVector* b)
 	{
 		IntVectorTidy(b);
 	}
 
-	internal static unsafe void VarVectorDestroy(std.bi* b)
+	internal static unsafe void VarVectorDestroy(std.VarVector* b)
 	{
 		VarVectorTidy(b);
 	}
 
-	internal static unsafe void VarPtrVectorDestroy(std.bj* b)
+	internal static unsafe void VarPtrVectorDestroy(std.VarPtrVector* b)
 	{
 		VarPtrVectorTidy(b);
 	}
 
-	internal static unsafe void AnsiPtrVectorDestroy(std.bk* b)
+	internal static unsafe void AnsiPtrVectorDestroy(std.AnsiPtrVector* b)
 	{
 		AnsiPtrVectorTidy(b);
 	}
 
-	internal static unsafe void WidePtrVectorDestroy(std.bl* b)
+	internal static unsafe void WidePtrVectorDestroy(std.WidePtrVector* b)
 	{
 		WidePtrVectorTidy(b);
 	}
 
-	internal static unsafe void MessageVectorDestroy(std.bm* b)
+	internal static unsafe void MessageVectorDestroy(std.MessageVector* b)
 	{
 		MessageVectorTidy(b);
 	}
@@ -1200,7 +1200,7 @@ internal partial class Module1
 	/// elements. Counts are byte distances divided by that width, so last - first = 6264 means 3
 	/// elements.
 	/// </summary>
-	internal static unsafe void MathValueVectorResize(std.bg* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void MathValueVectorResize(std.MathValueVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2088);
 		// Shrinking only moves last back; the dropped elements are not destroyed.
@@ -1219,21 +1219,21 @@ internal partial class Module1
 			else
 			{
 				CMathValue* ptr = (CMathValue*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeMathValues(ptr, _Newsize - num, (std.bn*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeMathValues(ptr, _Newsize - num, (std.MathValueAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void MathValueVectorGrow(std.bg* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void MathValueVectorGrow(std.MathValueVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2088);
 		uint num2;
 		CMathValue* ptr = (CMathValue*)VectorReallocate((int*)b, _Newsize, 2088u, &num2);
-		ValueInitializeMathValues((CMathValue*)((nint)ptr + (int)(num * 2088u)), _Newsize - num, (std.bn*)b);
+		ValueInitializeMathValues((CMathValue*)((nint)ptr + (int)(num * 2088u)), _Newsize - num, (std.MathValueAl*)b);
 		MathValueVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CMathValue* ValueInitializeMathValues(CMathValue* _First, uint _Count, std.bn* _Al)
+	internal static unsafe CMathValue* ValueInitializeMathValues(CMathValue* _First, uint _Count, std.MathValueAl* _Al)
 	{
 		return (CMathValue*)ValueInitialize((void*)_First, _Count * 2088u);
 	}
@@ -1241,7 +1241,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same resize rules with 4-byte int elements.
 	/// </summary>
-	internal static unsafe void IntVectorResize(std.bh* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void IntVectorResize(std.IntVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
 		if (_Newsize < num)
@@ -1257,21 +1257,21 @@ internal partial class Module1
 			else
 			{
 				int* ptr = (int*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeInts(ptr, _Newsize - num, (std.bo*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeInts(ptr, _Newsize - num, (std.IntAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void IntVectorGrow(std.bh* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void IntVectorGrow(std.IntVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		int* ptr = (int*)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		ValueInitializeInts((int*)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bo*)b);
+		ValueInitializeInts((int*)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.IntAl*)b);
 		IntVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe int* ValueInitializeInts(int* _First, uint _Count, std.bo* _Al)
+	internal static unsafe int* ValueInitializeInts(int* _First, uint _Count, std.IntAl* _Al)
 	{
 		return (int*)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -1279,7 +1279,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same resize rules with 10-byte CVar elements.
 	/// </summary>
-	internal static unsafe void VarVectorResize(std.bi* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void VarVectorResize(std.VarVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 10);
 		if (_Newsize < num)
@@ -1295,26 +1295,26 @@ internal partial class Module1
 			else
 			{
 				CVar* ptr = (CVar*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeVars(ptr, _Newsize - num, (std.bp*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeVars(ptr, _Newsize - num, (std.VarAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void VarVectorGrow(std.bi* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void VarVectorGrow(std.VarVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 10);
 		uint num2;
 		CVar* ptr = (CVar*)VectorReallocate((int*)b, _Newsize, 10u, &num2);
-		ValueInitializeVars((CVar*)((nint)ptr + (int)(num * 10u)), _Newsize - num, (std.bp*)b);
+		ValueInitializeVars((CVar*)((nint)ptr + (int)(num * 10u)), _Newsize - num, (std.VarAl*)b);
 		VarVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CVar* ValueInitializeVars(CVar* _First, uint _Count, std.bp* _Al)
+	internal static unsafe CVar* ValueInitializeVars(CVar* _First, uint _Count, std.VarAl* _Al)
 	{
 		return (CVar*)ValueInitialize((void*)_First, _Count * 10u);
 	}
 
-	internal static unsafe void VarPtrVectorResize(std.bj* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void VarPtrVectorResize(std.VarPtrVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
 		if (_Newsize < num)
@@ -1330,26 +1330,26 @@ internal partial class Module1
 			else
 			{
 				CVar** ptr = (CVar**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeVarPtrs(ptr, _Newsize - num, (std.bq*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeVarPtrs(ptr, _Newsize - num, (std.VarPtrAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void VarPtrVectorGrow(std.bj* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void VarPtrVectorGrow(std.VarPtrVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		CVar** ptr = (CVar**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		ValueInitializeVarPtrs((CVar**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bq*)b);
+		ValueInitializeVarPtrs((CVar**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.VarPtrAl*)b);
 		VarPtrVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CVar** ValueInitializeVarPtrs(CVar** _First, uint _Count, std.bq* _Al)
+	internal static unsafe CVar** ValueInitializeVarPtrs(CVar** _First, uint _Count, std.VarPtrAl* _Al)
 	{
 		return (CVar**)ValueInitialize((void*)_First, _Count * 4u);
 	}
 
-	internal static unsafe void AnsiPtrVectorResize(std.bk* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void AnsiPtrVectorResize(std.AnsiPtrVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
 		if (_Newsize < num)
@@ -1365,26 +1365,26 @@ internal partial class Module1
 			else
 			{
 				sbyte** ptr = (sbyte**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeAnsiPtrs(ptr, _Newsize - num, (std.br*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeAnsiPtrs(ptr, _Newsize - num, (std.AnsiPtrAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void AnsiPtrVectorGrow(std.bk* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void AnsiPtrVectorGrow(std.AnsiPtrVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		sbyte** ptr = (sbyte**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		ValueInitializeAnsiPtrs((sbyte**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.br*)b);
+		ValueInitializeAnsiPtrs((sbyte**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.AnsiPtrAl*)b);
 		AnsiPtrVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe sbyte** ValueInitializeAnsiPtrs(sbyte** _First, uint _Count, std.br* _Al)
+	internal static unsafe sbyte** ValueInitializeAnsiPtrs(sbyte** _First, uint _Count, std.AnsiPtrAl* _Al)
 	{
 		return (sbyte**)ValueInitialize((void*)_First, _Count * 4u);
 	}
 
-	internal static unsafe void WidePtrVectorResize(std.bl* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void WidePtrVectorResize(std.WidePtrVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
 		if (_Newsize < num)
@@ -1400,21 +1400,21 @@ internal partial class Module1
 			else
 			{
 				char** ptr = (char**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeWidePtrs(ptr, _Newsize - num, (std.bs*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeWidePtrs(ptr, _Newsize - num, (std.WidePtrAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void WidePtrVectorGrow(std.bl* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void WidePtrVectorGrow(std.WidePtrVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		char** ptr = (char**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		ValueInitializeWidePtrs((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bs*)b);
+		ValueInitializeWidePtrs((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.WidePtrAl*)b);
 		WidePtrVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe char** ValueInitializeWidePtrs(char** _First, uint _Count, std.bs* _Al)
+	internal static unsafe char** ValueInitializeWidePtrs(char** _First, uint _Count, std.WidePtrAl* _Al)
 	{
 		return (char**)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -1422,7 +1422,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same resize rules with 36-byte CUniMessage elements.
 	/// </summary>
-	internal static unsafe void MessageVectorResize(std.bm* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void MessageVectorResize(std.MessageVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 36);
 		if (_Newsize < num)
@@ -1438,26 +1438,26 @@ internal partial class Module1
 			else
 			{
 				CUniMessage* ptr = (CUniMessage*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeMessages(ptr, _Newsize - num, (std.bt*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeMessages(ptr, _Newsize - num, (std.MessageAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void MessageVectorGrow(std.bm* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void MessageVectorGrow(std.MessageVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 36);
 		uint num2;
 		CUniMessage* ptr = (CUniMessage*)VectorReallocate((int*)b, _Newsize, 36u, &num2);
-		ValueInitializeMessages((CUniMessage*)((nint)ptr + (int)(num * 36u)), _Newsize - num, (std.bt*)b);
+		ValueInitializeMessages((CUniMessage*)((nint)ptr + (int)(num * 36u)), _Newsize - num, (std.MessageAl*)b);
 		MessageVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe CUniMessage* ValueInitializeMessages(CUniMessage* _First, uint _Count, std.bt* _Al)
+	internal static unsafe CUniMessage* ValueInitializeMessages(CUniMessage* _First, uint _Count, std.MessageAl* _Al)
 	{
 		return (CUniMessage*)ValueInitialize((void*)_First, _Count * 36u);
 	}
 
-	internal static unsafe void StringVectorResize(std.be* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void StringVectorResize(std.StringVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 2);
 		if (_Newsize < num)
@@ -1473,21 +1473,21 @@ internal partial class Module1
 			else
 			{
 				char** ptr = (char**)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeStrings(ptr, _Newsize - num, (std.bu*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeStrings(ptr, _Newsize - num, (std.StringAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void StringVectorGrow(std.be* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void StringVectorGrow(std.StringVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 4);
 		uint num2;
 		char** ptr = (char**)VectorReallocate((int*)b, _Newsize, 4u, &num2);
-		ValueInitializeStrings((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.bu*)b);
+		ValueInitializeStrings((char**)((nint)ptr + (int)(num * 4u)), _Newsize - num, (std.StringAl*)b);
 		StringVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe char** ValueInitializeStrings(char** _First, uint _Count, std.bu* _Al)
+	internal static unsafe char** ValueInitializeStrings(char** _First, uint _Count, std.StringAl* _Al)
 	{
 		return (char**)ValueInitialize((void*)_First, _Count * 4u);
 	}
@@ -1499,7 +1499,7 @@ internal partial class Module1
 	/// nothing, and elements are never destroyed. Example: capacity 2 is 4176 bytes and takes the
 	/// aligned path.
 	/// </summary>
-	internal static unsafe void MathValueVectorTidy(std.bg* b)
+	internal static unsafe void MathValueVectorTidy(std.MathValueVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1528,7 +1528,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same release rules as MathValueVectorTidy, with 4-byte int elements.
 	/// </summary>
-	internal static unsafe void IntVectorTidy(std.bh* b)
+	internal static unsafe void IntVectorTidy(std.IntVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1558,7 +1558,7 @@ internal partial class Module1
 	/// Same release rules with 10-byte CVar elements. Capacity 410 is 4100 bytes and takes the
 	/// aligned path.
 	/// </summary>
-	internal static unsafe void VarVectorTidy(std.bi* b)
+	internal static unsafe void VarVectorTidy(std.VarVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1584,7 +1584,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void VarPtrVectorTidy(std.bj* b)
+	internal static unsafe void VarPtrVectorTidy(std.VarPtrVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1610,7 +1610,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void AnsiPtrVectorTidy(std.bk* b)
+	internal static unsafe void AnsiPtrVectorTidy(std.AnsiPtrVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1636,7 +1636,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void WidePtrVectorTidy(std.bl* b)
+	internal static unsafe void WidePtrVectorTidy(std.WidePtrVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1666,7 +1666,7 @@ internal partial class Module1
 	/// Same release rules with 36-byte CUniMessage elements. Capacity 114 is 4104 bytes and takes
 	/// the aligned path.
 	/// </summary>
-	internal static unsafe void MessageVectorTidy(std.bm* b)
+	internal static unsafe void MessageVectorTidy(std.MessageVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1696,7 +1696,7 @@ internal partial class Module1
 	/// Elements are char pointers. Only the pointer array is released, never the strings it points
 	/// to.
 	/// </summary>
-	internal static unsafe void StringVectorTidy(std.be* b)
+	internal static unsafe void StringVectorTidy(std.StringVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1722,15 +1722,15 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void MathValueAllocatorDestroy(std.cg* b)
+	internal static unsafe void MathValueAllocatorDestroy(std.MathValueAllocator* b)
 	{
 	}
 
-	internal static unsafe void WideCharAllocatorDestroy(std.cf* b)
+	internal static unsafe void WideCharAllocatorDestroy(std.WideCharAllocator* b)
 	{
 	}
 
-	internal static unsafe void IntAllocatorDestroy(std.ce* b)
+	internal static unsafe void IntAllocatorDestroy(std.IntAllocator* b)
 	{
 	}
 
@@ -1739,7 +1739,7 @@ internal partial class Module1
 	/// guard whose pointer is null frees nothing, and the aligned-block rule of the tidy functions
 	/// applies.
 	/// </summary>
-	internal static unsafe void MathValueReallocGuardRelease(std.bg._Reallocation_guard2* b)
+	internal static unsafe void MathValueReallocGuardRelease(std.MathValueVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -1767,7 +1767,7 @@ internal partial class Module1
 	/// elements. Old elements are neither copied nor destroyed here. _Newvec must not be the
 	/// current array, because that block is freed first.
 	/// </summary>
-	internal static unsafe void MathValueVectorChangeArray(std.bg* b, CMathValue* _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void MathValueVectorChangeArray(std.MathValueVector* b, CMathValue* _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1793,7 +1793,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 2088 + (nint)_Newvec);
 	}
 
-	internal static unsafe void IntReallocGuardRelease(std.bh._Reallocation_guard2* b)
+	internal static unsafe void IntReallocGuardRelease(std.IntVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -1816,7 +1816,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void IntVectorChangeArray(std.bh* b, int* _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void IntVectorChangeArray(std.IntVector* b, int* _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1842,7 +1842,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
 	}
 
-	internal static unsafe void VarReallocGuardRelease(std.bi._Reallocation_guard2* b)
+	internal static unsafe void VarReallocGuardRelease(std.VarVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -1865,7 +1865,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void VarVectorChangeArray(std.bi* b, CVar* _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void VarVectorChangeArray(std.VarVector* b, CVar* _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1891,7 +1891,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 10 + (nint)_Newvec);
 	}
 
-	internal static unsafe void VarPtrReallocGuardRelease(std.bj._Reallocation_guard2* b)
+	internal static unsafe void VarPtrReallocGuardRelease(std.VarPtrVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -1914,7 +1914,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void VarPtrVectorChangeArray(std.bj* b, CVar** _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void VarPtrVectorChangeArray(std.VarPtrVector* b, CVar** _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1940,7 +1940,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
 	}
 
-	internal static unsafe void AnsiPtrReallocGuardRelease(std.bk._Reallocation_guard2* b)
+	internal static unsafe void AnsiPtrReallocGuardRelease(std.AnsiPtrVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -1963,7 +1963,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void AnsiPtrVectorChangeArray(std.bk* b, sbyte** _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void AnsiPtrVectorChangeArray(std.AnsiPtrVector* b, sbyte** _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -1989,7 +1989,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
 	}
 
-	internal static unsafe void WidePtrReallocGuardRelease(std.bl._Reallocation_guard2* b)
+	internal static unsafe void WidePtrReallocGuardRelease(std.WidePtrVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -2012,7 +2012,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void WidePtrVectorChangeArray(std.bl* b, char** _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void WidePtrVectorChangeArray(std.WidePtrVector* b, char** _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -2038,7 +2038,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 4 + (nint)_Newvec);
 	}
 
-	internal static unsafe void MessageReallocGuardRelease(std.bm._Reallocation_guard2* b)
+	internal static unsafe void MessageReallocGuardRelease(std.MessageVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -2061,7 +2061,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void MessageVectorChangeArray(std.bm* b, CUniMessage* _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void MessageVectorChangeArray(std.MessageVector* b, CUniMessage* _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -2087,7 +2087,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 36 + (nint)_Newvec);
 	}
 
-	internal static unsafe void StringReallocGuardRelease(std.be._Reallocation_guard2* b)
+	internal static unsafe void StringReallocGuardRelease(std.StringVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -2110,7 +2110,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void StringVectorChangeArray(std.be* b, char** _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void StringVectorChangeArray(std.StringVector* b, char** _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -2273,7 +2273,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int SecurityGetUserGroups(char* pszUserName, af* userAddedGroups, af* userNonAddedGroups)
+	internal static unsafe int SecurityGetUserGroups(char* pszUserName, CIndString* userAddedGroups, CIndString* userNonAddedGroups)
 	{
 		return 0;
 	}
@@ -2317,7 +2317,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int SecurityGetCurrentUser(af* userName)
+	internal static unsafe int SecurityGetCurrentUser(CIndString* userName)
 	{
 		return 0;
 	}
@@ -2482,7 +2482,7 @@ internal partial class Module1
 	/// The string getter and every setter report false, and no value is written.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, af* sValue)
+	internal static unsafe bool TagAccessGetValue(CTagAccess* pThis, char* pszTagName, CIndString* sValue)
 	{
 		return false;
 	}
@@ -2537,7 +2537,7 @@ internal partial class Module1
 	/// block already held, nothing changes; else the text moves to a zeroed GlobalAlloc block of
 	/// nSize characters, which AlarmItemDestroy later frees with GlobalFree.
 	/// </summary>
-	internal static unsafe void StringReserve(af* pThis, int nSize)
+	internal static unsafe void StringReserve(CIndString* pThis, int nSize)
 	{
 		int num;
 		if (*(int*)((nint)pThis + 132) == 0)
@@ -2580,7 +2580,7 @@ internal partial class Module1
 	/// asks StringReserve for 6. The buffer pointer and capacity are read after StringReserve
 	/// because growth can move the text from the inline buffer to a heap block.
 	/// </summary>
-	internal static unsafe af* StringAppend(af* pThis, char* psz)
+	internal static unsafe CIndString* StringAppend(CIndString* pThis, char* psz)
 	{
 		int num = StringGetLength(pThis);
 		char* ptr = psz;
@@ -2620,7 +2620,7 @@ internal partial class Module1
 	/// Bit 0 of A_0 also frees the 12-byte vector object itself. Without it, only the contents are
 	/// released.
 	/// </summary>
-	internal static unsafe void* WordVectorDeletingDestroy(std.cl* b, uint A_0)
+	internal static unsafe void* WordVectorDeletingDestroy(std.WordVector* b, uint A_0)
 	{
 		WordVectorTidy(b);
 		if ((A_0 & 1u) != 0u)
@@ -2633,7 +2633,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same rule as WordVectorDeletingDestroy for the _FILETIME vector.
 	/// </summary>
-	internal static unsafe void* FileTimeVectorDeletingDestroy(std.cm* b, uint A_0)
+	internal static unsafe void* FileTimeVectorDeletingDestroy(std.FileTimeVector* b, uint A_0)
 	{
 		FileTimeVectorTidy(b);
 		if ((A_0 & 1u) != 0u)
@@ -2666,7 +2666,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same resize rules with 8-byte _FILETIME elements.
 	/// </summary>
-	internal static unsafe void FileTimeVectorResize(std.cm* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void FileTimeVectorResize(std.FileTimeVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 3);
 		if (_Newsize < num)
@@ -2682,21 +2682,21 @@ internal partial class Module1
 			else
 			{
 				_FILETIME* ptr = (_FILETIME*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeFileTimes(ptr, _Newsize - num, (std.cn*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeFileTimes(ptr, _Newsize - num, (std.FileTimeAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void FileTimeVectorGrow(std.cm* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void FileTimeVectorGrow(std.FileTimeVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 8);
 		uint num2;
 		_FILETIME* ptr = (_FILETIME*)VectorReallocate((int*)b, _Newsize, 8u, &num2);
-		ValueInitializeFileTimes((_FILETIME*)((nint)ptr + (int)(num * 8u)), _Newsize - num, (std.cn*)b);
+		ValueInitializeFileTimes((_FILETIME*)((nint)ptr + (int)(num * 8u)), _Newsize - num, (std.FileTimeAl*)b);
 		FileTimeVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe _FILETIME* ValueInitializeFileTimes(_FILETIME* _First, uint _Count, std.cn* _Al)
+	internal static unsafe _FILETIME* ValueInitializeFileTimes(_FILETIME* _First, uint _Count, std.FileTimeAl* _Al)
 	{
 		return (_FILETIME*)ValueInitialize((void*)_First, _Count * 8u);
 	}
@@ -2704,7 +2704,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same resize rules with 2-byte ushort elements.
 	/// </summary>
-	internal static unsafe void WordVectorResize(std.cl* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void WordVectorResize(std.WordVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)(*(int*)((nint)b + 4) - *(int*)b >> 1);
 		if (_Newsize < num)
@@ -2720,26 +2720,26 @@ internal partial class Module1
 			else
 			{
 				ushort* ptr = (ushort*)*(int*)((nint)b + 4);
-				*(int*)((nint)b + 4) = (int)ValueInitializeWords(ptr, _Newsize - num, (std.co*)b);
+				*(int*)((nint)b + 4) = (int)ValueInitializeWords(ptr, _Newsize - num, (std.WordAl*)b);
 			}
 		}
 	}
 
-	internal static unsafe void WordVectorGrow(std.cl* b, uint _Newsize, std._Value_init_tag* _Val)
+	internal static unsafe void WordVectorGrow(std.WordVector* b, uint _Newsize, std._Value_init_tag* _Val)
 	{
 		uint num = (uint)((*(int*)((nint)b + 4) - *(int*)b) / 2);
 		uint num2;
 		ushort* ptr = (ushort*)VectorReallocate((int*)b, _Newsize, 2u, &num2);
-		ValueInitializeWords((ushort*)((nint)ptr + (int)(num * 2u)), _Newsize - num, (std.co*)b);
+		ValueInitializeWords((ushort*)((nint)ptr + (int)(num * 2u)), _Newsize - num, (std.WordAl*)b);
 		WordVectorChangeArray(b, ptr, _Newsize, num2);
 	}
 
-	internal static unsafe ushort* ValueInitializeWords(ushort* _First, uint _Count, std.co* _Al)
+	internal static unsafe ushort* ValueInitializeWords(ushort* _First, uint _Count, std.WordAl* _Al)
 	{
 		return (ushort*)ValueInitialize((void*)_First, _Count * 2u);
 	}
 
-	internal static unsafe void FileTimeVectorTidy(std.cm* b)
+	internal static unsafe void FileTimeVectorTidy(std.FileTimeVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -2765,7 +2765,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void WordVectorTidy(std.cl* b)
+	internal static unsafe void WordVectorTidy(std.WordVector* b)
 	{
 		if (*(int*)b != 0)
 		{
@@ -2791,11 +2791,11 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void FileTimeAllocatorDestroy(std.cr* b)
+	internal static unsafe void FileTimeAllocatorDestroy(std.FileTimeAllocator* b)
 	{
 	}
 
-	internal static unsafe void FileTimeReallocGuardRelease(std.cm._Reallocation_guard2* b)
+	internal static unsafe void FileTimeReallocGuardRelease(std.FileTimeVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -2818,7 +2818,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void WordReallocGuardRelease(std.cl._Reallocation_guard2* b)
+	internal static unsafe void WordReallocGuardRelease(std.WordVector._Reallocation_guard* b)
 	{
 		if (*(int*)((nint)b + 4) != 0)
 		{
@@ -2841,7 +2841,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void FileTimeVectorChangeArray(std.cm* b, _FILETIME* _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void FileTimeVectorChangeArray(std.FileTimeVector* b, _FILETIME* _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -2867,7 +2867,7 @@ internal partial class Module1
 		*(int*)((nint)b + 8) = (int)((int)_Newcapacity * 8 + (nint)_Newvec);
 	}
 
-	internal static unsafe void WordVectorChangeArray(std.cl* b, ushort* _Newvec, uint _Newsize, uint _Newcapacity)
+	internal static unsafe void WordVectorChangeArray(std.WordVector* b, ushort* _Newvec, uint _Newsize, uint _Newcapacity)
 	{
 		if (*(int*)b != 0)
 		{
@@ -3038,7 +3038,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe void InitializeDefaultAppDomain(c.LanguageSupport* pThis)
 	{
-		GcRootSetString((cs*)pThis, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		GcRootSetString((GcRoot*)pThis, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		RunDefaultDomainCallbackIfPending();
 	}
 
@@ -3059,7 +3059,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void InitializeUninitializer(c.LanguageSupport* pThis)
 	{
-		GcRootSetString((cs*)pThis, "The C++ module failed to load during registration for the unload events.\n");
+		GcRootSetString((GcRoot*)pThis, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
 	}
 
@@ -3161,14 +3161,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe c.LanguageSupport* LanguageSupportConstruct(c.LanguageSupport* pThis)
 	{
-		GcRootConstruct((cs*)pThis);
+		GcRootConstruct((GcRoot*)pThis);
 		return pThis;
 	}
 
 	[SecurityCritical]
 	internal static unsafe void LanguageSupportDestroy(c.LanguageSupport* pThis)
 	{
-		GcRootFree((cs*)pThis);
+		GcRootFree((GcRoot*)pThis);
 	}
 
 	/// <summary>
@@ -3185,7 +3185,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			GcRootSetString((cs*)pThis, "The C++ module failed to load.\n");
+			GcRootSetString((GcRoot*)pThis, "The C++ module failed to load.\n");
 			// The increment sits in a finally inside a constrained region so that a thread abort
 			// cannot cut it short. flag is set only after it, so Cleanup undoes exactly the
 			// increments that happened.
@@ -3208,7 +3208,7 @@ internal partial class Module1
 			{
 				Cleanup(pThis, innerException);
 			}
-			ThrowModuleLoadException(GcRootGetString((cs*)pThis), innerException);
+			ThrowModuleLoadException(GcRootGetString((GcRoot*)pThis), innerException);
 		}
 		catch
 		{
@@ -3216,7 +3216,7 @@ internal partial class Module1
 			{
 				Cleanup(pThis, null);
 			}
-			ThrowModuleLoadException(GcRootGetString((cs*)pThis), null);
+			ThrowModuleLoadException(GcRootGetString((GcRoot*)pThis), null);
 		}
 	}
 
@@ -3228,9 +3228,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void RunStartupSequence(c.LanguageSupport* pThis)
 	{
-		GcRootSetString((cs*)pThis, "The C++ module failed to load during module exit table initialization.\n");
+		GcRootSetString((GcRoot*)pThis, "The C++ module failed to load during module exit table initialization.\n");
 		_initatexit_m();
-		GcRootSetString((cs*)pThis, "The C++ module failed to load during appdomain exit table initialization.\n");
+		GcRootSetString((GcRoot*)pThis, "The C++ module failed to load during appdomain exit table initialization.\n");
 		_initatexit_app_domain();
 		InitializeDefaultAppDomain(pThis);
 		InitializedDefaultDomain = true;
@@ -3243,7 +3243,7 @@ internal partial class Module1
 	/// and zeroes the field. Each root is freed once; after GcRootFree the field holds handle 0.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal static unsafe string GcRootGetString(cs* pThis)
+	internal static unsafe string GcRootGetString(GcRoot* pThis)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pThis);
 		return (string)gCHandle.Target;
@@ -3251,7 +3251,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe cs* GcRootSetString(cs* pThis, string t)
+	internal static unsafe GcRoot* GcRootSetString(GcRoot* pThis, string t)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pThis);
 		gCHandle.Target = t;
@@ -3260,7 +3260,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void GcRootFree(cs* pThis)
+	internal static unsafe void GcRootFree(GcRoot* pThis)
 	{
 		GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)pThis);
 		gCHandle.Free();
@@ -3269,7 +3269,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe cs* GcRootConstruct(cs* pThis)
+	internal static unsafe GcRoot* GcRootConstruct(GcRoot* pThis)
 	{
 		// The target starts null, so GcRootGetString returns null until a string is set.
 		IntPtr handle = (IntPtr)GCHandle.Alloc(null);

@@ -11,7 +11,11 @@ internal struct CMyBuffer { }
 
 [StructLayout(LayoutKind.Sequential, Size = 140)]
 [NativeCppClass]
-internal struct af { }
+internal struct CIndString { }
+
+[StructLayout(LayoutKind.Sequential)]
+[NativeCppClass]
+internal struct MathValueString { }
 
 [StructLayout(LayoutKind.Sequential, Size = 10)]
 [NativeCppClass]
@@ -35,7 +39,7 @@ internal struct _FILETIME { }
 
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
-internal struct cs { }
+internal struct GcRoot { }
 
 [StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
@@ -116,13 +120,6 @@ namespace ATL
 	internal struct CAtlComModule { }
 }
 
-namespace a
-{
-	[StructLayout(LayoutKind.Sequential)]
-	[NativeCppClass]
-	internal struct ag { }
-}
-
 namespace std
 {
 	[StructLayout(LayoutKind.Sequential)]
@@ -131,15 +128,15 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct ae { }
+	internal struct WideStringData { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct ah { }
+	internal struct WideString { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct ai
+	internal struct _String_val
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
@@ -148,151 +145,151 @@ namespace std
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct aj { }
+	internal struct WideCharAl { }
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct be
+	internal struct StringVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct bg
+	internal struct MathValueVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct bh
+	internal struct IntVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct bi
+	internal struct VarVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct bj
+	internal struct VarPtrVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct bk
+	internal struct AnsiPtrVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct bl
+	internal struct WidePtrVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct bm
+	internal struct MessageVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct cl
+	internal struct WordVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]
-	internal struct cm
+	internal struct FileTimeVector
 	{
 		[StructLayout(LayoutKind.Sequential)]
 		[NativeCppClass]
-		internal struct _Reallocation_guard2 { }
+		internal struct _Reallocation_guard { }
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct bn { }
+	internal struct MathValueAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct bo { }
+	internal struct IntAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct bp { }
+	internal struct VarAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct bq { }
+	internal struct VarPtrAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct br { }
+	internal struct AnsiPtrAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct bs { }
+	internal struct WidePtrAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct bt { }
+	internal struct MessageAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct bu { }
+	internal struct StringAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct ce { }
+	internal struct IntAllocator { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct cf { }
+	internal struct WideCharAllocator { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct cg { }
+	internal struct MathValueAllocator { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct cn { }
+	internal struct FileTimeAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct co { }
+	internal struct WordAl { }
 
 	[StructLayout(LayoutKind.Sequential)]
 	[NativeCppClass]
-	internal struct cr { }
+	internal struct FileTimeAllocator { }
 }

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
-using c.Progress;
+using CrtImplementationDetails.Progress;
 using std;
 
 internal partial class Module1

@@ -8,7 +8,7 @@ using System.Security.Permissions;
 using System.Threading;
 using UniSoftInterfaces;
 using SecurityManagement;
-using c = CrtImplementationDetails;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -17,7 +17,7 @@ internal partial class Module1
 	/// pointers to them.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static c.Progress __scrt_native_startup_lock;
+	internal static Progress __scrt_native_startup_lock;
 
 	/// <summary>
 	/// Set to 1 once DomainUnload has run; nonzero blocks a second run until it is reset.
@@ -26,19 +26,19 @@ internal partial class Module1
 	internal static int DomainUnloadHandled;
 
 	[FixedAddressValueType]
-	internal static c.Progress _Win_compat_lock;
+	internal static Progress _Win_compat_lock;
 
 	[FixedAddressValueType]
 	internal static int DomainUnloadEventHandlerReferenceCount;
 
 	[FixedAddressValueType]
-	internal static c.Progress ExitProcessCallbackHandlerLock;
+	internal static Progress ExitProcessCallbackHandlerLock;
 
 	[FixedAddressValueType]
 	internal static bool ExitProcessCallbackHandled;
 
 	[FixedAddressValueType]
-	internal static c.Progress ExitProcessCallbackRegistrationLock;
+	internal static Progress ExitProcessCallbackRegistrationLock;
 
 	/// <summary>
 	/// Holds the GCHandle of the lock object as a raw pointer; null means no lock.
@@ -2900,22 +2900,22 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new c.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new c.ModuleLoadException(errorMessage);
+		throw new ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new c.ModuleLoadException(errorMessage, innerException);
+		throw new ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		c.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	/// <summary>
@@ -3013,22 +3013,22 @@ internal partial class Module1
 
 	internal static void ResetExitProcessCallbackRegistrationLock()
 	{
-		ExitProcessCallbackRegistrationLock = c.Progress.NotStarted;
+		ExitProcessCallbackRegistrationLock = Progress.NotStarted;
 	}
 
 	internal static void ResetExitProcessCallbackHandlerLock()
 	{
-		ExitProcessCallbackHandlerLock = c.Progress.NotStarted;
+		ExitProcessCallbackHandlerLock = Progress.NotStarted;
 	}
 
 	internal static void ResetNativeStartupLock()
 	{
-		__scrt_native_startup_lock = c.Progress.NotStarted;
+		__scrt_native_startup_lock = Progress.NotStarted;
 	}
 
 	internal static void ResetWinCompatLock()
 	{
-		_Win_compat_lock = c.Progress.NotStarted;
+		_Win_compat_lock = Progress.NotStarted;
 	}
 
 	/// <summary>
@@ -3036,7 +3036,7 @@ internal partial class Module1
 	/// reported with this text.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal static unsafe void InitializeDefaultAppDomain(c.LanguageSupport* pThis)
+	internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* pThis)
 	{
 		GcRootSetString((GcRoot*)pThis, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		RunDefaultDomainCallbackIfPending();
@@ -3057,7 +3057,7 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void InitializeUninitializer(c.LanguageSupport* pThis)
+	internal static unsafe void InitializeUninitializer(LanguageSupport* pThis)
 	{
 		GcRootSetString((GcRoot*)pThis, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(new EventHandler(DomainUnload));
@@ -3135,7 +3135,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void Cleanup(c.LanguageSupport* pThis, Exception innerException)
+	internal static unsafe void Cleanup(LanguageSupport* pThis, Exception innerException)
 	{
 		try
 		{
@@ -3159,14 +3159,14 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe c.LanguageSupport* LanguageSupportConstruct(c.LanguageSupport* pThis)
+	internal static unsafe LanguageSupport* LanguageSupportConstruct(LanguageSupport* pThis)
 	{
 		GcRootConstruct((GcRoot*)pThis);
 		return pThis;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void LanguageSupportDestroy(c.LanguageSupport* pThis)
+	internal static unsafe void LanguageSupportDestroy(LanguageSupport* pThis)
 	{
 		GcRootFree((GcRoot*)pThis);
 	}
@@ -3179,7 +3179,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe void LanguageSupportInitialize(c.LanguageSupport* pThis)
+	internal static unsafe void LanguageSupportInitialize(LanguageSupport* pThis)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -3226,7 +3226,7 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void RunStartupSequence(c.LanguageSupport* pThis)
+	internal static unsafe void RunStartupSequence(LanguageSupport* pThis)
 	{
 		GcRootSetString((GcRoot*)pThis, "The C++ module failed to load during module exit table initialization.\n");
 		_initatexit_m();
@@ -3671,7 +3671,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(c.ThisModule).Module.ModuleHandle;
+		return typeof(ThisModule).Module.ModuleHandle;
 	}
 
 	/// <summary>

@@ -3,17 +3,17 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal static unsafe CUniMessage* MoveMessages(CUniMessage* _First, CUniMessage* _Last, CUniMessage* _Dest, std.ro* _Al)
+	internal static unsafe CUniMessage* MoveMessages(CUniMessage* _First, CUniMessage* _Last, CUniMessage* _Dest, std.MessageAl* _Al)
 	{
 		var iteratorTag = default(std._Nonscalar_ptr_iterator_tag);
-		return byg(_First, _Last, _Dest, _Al, null, iteratorTag);
+		return MoveMessagesNonscalar(_First, _Last, _Dest, _Al, null, iteratorTag);
 	}
 
-	internal static unsafe void DestroyWideStringPointers(char** _First, char** _Last, std.ru* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe void DestroyWideStringPointers(char** _First, char** _Last, std.WidePtrAl* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 	}
 
-	internal static unsafe char** MoveWideStringPointers(char** _First, char** _Last, char** _Dest, std.ru* _Al)
+	internal static unsafe char** MoveWideStringPointers(char** _First, char** _Last, char** _Dest, std.WidePtrAl* _Al)
 	{
 		// memmove allows the source and destination ranges to overlap. The return value is the
 		// first slot past the copied elements in the destination.
@@ -21,54 +21,54 @@ internal partial class Module1
 		return (char**)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe void DestroyAnsiStringPointers(sbyte** _First, sbyte** _Last, std.sa* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe void DestroyAnsiStringPointers(sbyte** _First, sbyte** _Last, std.AnsiPtrAl* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 	}
 
-	internal static unsafe sbyte** MoveAnsiStringPointers(sbyte** _First, sbyte** _Last, sbyte** _Dest, std.sa* _Al)
+	internal static unsafe sbyte** MoveAnsiStringPointers(sbyte** _First, sbyte** _Last, sbyte** _Dest, std.AnsiPtrAl* _Al)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(sbyte*));
 		return (sbyte**)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe void DestroyVarPointers(CVar** _First, CVar** _Last, std.sg* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe void DestroyVarPointers(CVar** _First, CVar** _Last, std.VarPtrAl* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 	}
 
-	internal static unsafe CVar** MoveVarPointers(CVar** _First, CVar** _Last, CVar** _Dest, std.sg* _Al)
+	internal static unsafe CVar** MoveVarPointers(CVar** _First, CVar** _Last, CVar** _Dest, std.VarPtrAl* _Al)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(CVar*));
 		return (CVar**)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe void DestroyVars(CVar* _First, CVar* _Last, std.sm* _Al, std._Nonscalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe void DestroyVars(CVar* _First, CVar* _Last, std.VarAl* _Al, std._Nonscalar_ptr_iterator_tag iteratorTag)
 	{
 	}
 
-	internal static unsafe CVar* MoveVars(CVar* _First, CVar* _Last, CVar* _Dest, std.sm* _Al)
+	internal static unsafe CVar* MoveVars(CVar* _First, CVar* _Last, CVar* _Dest, std.VarAl* _Al)
 	{
 		var iteratorTag = default(std._Nonscalar_ptr_iterator_tag);
-		return byk(_First, _Last, _Dest, _Al, null, iteratorTag);
+		return MoveVarsNonscalar(_First, _Last, _Dest, _Al, null, iteratorTag);
 	}
 
-	internal static unsafe void DestroyInts(int* _First, int* _Last, std.ss* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe void DestroyInts(int* _First, int* _Last, std.IntAl* _Al, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 	}
 
-	internal static unsafe int* MoveInts(int* _First, int* _Last, int* _Dest, std.ss* _Al)
+	internal static unsafe int* MoveInts(int* _First, int* _Last, int* _Dest, std.IntAl* _Al)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(int));
 		return (int*)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe void DestroyMathValues(CMathValue* _First, CMathValue* _Last, std.sy* _Al, std._Nonscalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe void DestroyMathValues(CMathValue* _First, CMathValue* _Last, std.MathValueAl* _Al, std._Nonscalar_ptr_iterator_tag iteratorTag)
 	{
 	}
 
-	internal static unsafe CMathValue* MoveMathValues(CMathValue* _First, CMathValue* _Last, CMathValue* _Dest, std.sy* _Al)
+	internal static unsafe CMathValue* MoveMathValues(CMathValue* _First, CMathValue* _Last, CMathValue* _Dest, std.MathValueAl* _Al)
 	{
 		var iteratorTag = default(std._Nonscalar_ptr_iterator_tag);
-		return bym(_First, _Last, _Dest, _Al, null, iteratorTag);
+		return MoveMathValuesNonscalar(_First, _Last, _Dest, _Al, null, iteratorTag);
 	}
 
 	internal static unsafe char** FillWideStringPointers(char** _Dest, uint _Count, char** _Val)
@@ -84,7 +84,7 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal static unsafe void DestroyMessage(std.ro* allocator, CUniMessage* _Ptr)
+	internal static unsafe void DestroyMessage(std.MessageAl* allocator, CUniMessage* _Ptr)
 	{
 	}
 
@@ -121,7 +121,7 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal static unsafe void DestroyVar(std.sm* allocator, CVar* _Ptr)
+	internal static unsafe void DestroyVar(std.VarAl* allocator, CVar* _Ptr)
 	{
 	}
 
@@ -136,7 +136,7 @@ internal partial class Module1
 		return _Dest;
 	}
 
-	internal static unsafe void DestroyMathValue(std.sy* allocator, CMathValue* _Ptr)
+	internal static unsafe void DestroyMathValue(std.MathValueAl* allocator, CMathValue* _Ptr)
 	{
 	}
 
@@ -155,57 +155,57 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe char** CopyNamePointersScalar(char** _First, char** _Last, char** _Dest, std.ri* allocator, char** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe char** CopyNamePointersScalar(char** _First, char** _Last, char** _Dest, std.NamePtrAl* allocator, char** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(char*));
 		return (char**)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe char** CopyWideStringPointersScalar(char** _First, char** _Last, char** _Dest, std.ru* allocator, char** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe char** CopyWideStringPointersScalar(char** _First, char** _Last, char** _Dest, std.WidePtrAl* allocator, char** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(char*));
 		return (char**)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe sbyte** CopyAnsiStringPointersScalar(sbyte** _First, sbyte** _Last, sbyte** _Dest, std.sa* allocator, sbyte** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe sbyte** CopyAnsiStringPointersScalar(sbyte** _First, sbyte** _Last, sbyte** _Dest, std.AnsiPtrAl* allocator, sbyte** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(sbyte*));
 		return (sbyte**)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe CVar** CopyVarPointersScalar(CVar** _First, CVar** _Last, CVar** _Dest, std.sg* allocator, CVar** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe CVar** CopyVarPointersScalar(CVar** _First, CVar** _Last, CVar** _Dest, std.VarPtrAl* allocator, CVar** valueType, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(CVar*));
 		return (CVar**)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe int* CopyIntsScalar(int* _First, int* _Last, int* _Dest, std.ss* allocator, int* valueType, std._Scalar_ptr_iterator_tag iteratorTag)
+	internal static unsafe int* CopyIntsScalar(int* _First, int* _Last, int* _Dest, std.IntAl* allocator, int* valueType, std._Scalar_ptr_iterator_tag iteratorTag)
 	{
 		uint byteCount = (uint)((_Last - _First) * sizeof(int));
 		return (int*)((byte*)memmove(_Dest, _First, byteCount) + byteCount);
 	}
 
-	internal static unsafe void DestroyMessageElement(std.rm* _Al, CUniMessage* _Ptr)
+	internal static unsafe void DestroyMessageElement(std.MessageAllocator* _Al, CUniMessage* _Ptr)
 	{
 	}
 
-	internal static unsafe void DestroyVarElement(std.sk* _Al, CVar* _Ptr)
+	internal static unsafe void DestroyVarElement(std.VarAllocator* _Al, CVar* _Ptr)
 	{
 	}
 
-	internal static unsafe void DestroyMathValueElement(std.sw* _Al, CMathValue* _Ptr)
+	internal static unsafe void DestroyMathValueElement(std.MathValueAllocator* _Al, CMathValue* _Ptr)
 	{
 	}
 
-	internal static unsafe void DestroyMessageObject(std.rm* allocator, CUniMessage* _Ptr)
+	internal static unsafe void DestroyMessageObject(std.MessageAllocator* allocator, CUniMessage* _Ptr)
 	{
 	}
 
-	internal static unsafe void DestroyVarObject(std.sk* allocator, CVar* _Ptr)
+	internal static unsafe void DestroyVarObject(std.VarAllocator* allocator, CVar* _Ptr)
 	{
 	}
 
-	internal static unsafe void DestroyMathValueObject(std.sw* allocator, CMathValue* _Ptr)
+	internal static unsafe void DestroyMathValueObject(std.MathValueAllocator* allocator, CMathValue* _Ptr)
 	{
 	}
 
@@ -226,8 +226,8 @@ internal partial class Module1
 
 	internal static unsafe void RegisterModuleCleanup()
 	{
-		// cas is registered to run when the module exits.
-		_atexit_m((delegate*<void>)&cas);
+		// ModuleCleanup is registered to run when the module exits.
+		_atexit_m((delegate*<void>)&ModuleCleanup);
 	}
 
 	internal static unsafe int _tcsncat_secure(char* destination, uint destination_size, char* source, uint count)
@@ -343,7 +343,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterSecurityCleanup()
 	{
-		_atexit_m((delegate*<void>)&cci);
+		_atexit_m((delegate*<void>)&SecurityCleanup);
 	}
 
 	/// <summary>
@@ -354,7 +354,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int GetUserGroups(char* pszUserName, cu* userAddedGroups, cu* userNonAddedGroups)
+	internal static unsafe int GetUserGroups(char* pszUserName, CIndString* userAddedGroups, CIndString* userNonAddedGroups)
 	{
 		return 0;
 	}
@@ -384,7 +384,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int GetCurrentUserName(cu* userName)
+	internal static unsafe int GetCurrentUserName(CIndString* userName)
 	{
 		return 0;
 	}
@@ -534,7 +534,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ReadTag(CTagAccess* tagAccess, char* pszTagName, cu* sValue)
+	internal static unsafe bool ReadTag(CTagAccess* tagAccess, char* pszTagName, CIndString* sValue)
 	{
 		return false;
 	}
@@ -583,22 +583,22 @@ internal partial class Module1
 		return true;
 	}
 
-	internal static unsafe char* GetBuffer(cu* text, int len)
+	internal static unsafe char* GetBuffer(CIndString* text, int len)
 	{
 		// Sizing must happen first, because it may replace the storage whose address is read on
 		// the next lines.
-		ayk(text, len);
+		StringReserve(text, len);
 		int heapBuffer = *(int*)((byte*)text + 132);
 		// A nonzero pointer at offset 132 means the text lives in a separate heap block; otherwise
 		// the characters sit inline, starting at offset 4 of the object.
 		return heapBuffer != 0 ? (char*)heapBuffer : (char*)((byte*)text + 4);
 	}
 
-	internal static unsafe cu* Append(cu* text, char* psz)
+	internal static unsafe CIndString* Append(CIndString* text, char* psz)
 	{
 		// The current length is taken before sizing, so the total requested below covers the
 		// existing text as well as the addition.
-		int currentLength = ayx(text);
+		int currentLength = IndStringGetLength(text);
 		uint appendLength;
 		long measured = wcsnlen(psz, uint.MaxValue);
 		if (measured >= 4294967295L)
@@ -617,7 +617,7 @@ internal partial class Module1
 
 		// The requested size is the current length plus the appended length plus one for the
 		// terminator. For example, 10 + 5 + 1 asks for 16 characters.
-		ayk(text, currentLength + (int)appendLength + 1);
+		StringReserve(text, currentLength + (int)appendLength + 1);
 		int heapBuffer = *(int*)((byte*)text + 132);
 		char* buffer = heapBuffer != 0 ? (char*)heapBuffer : (char*)((byte*)text + 4);
 		// The capacity must match the buffer chosen above: 64 characters for the inline storage,
@@ -631,10 +631,10 @@ internal partial class Module1
 
 	internal static unsafe void RegisterVectorCleanup()
 	{
-		_atexit_m((delegate*<void>)&cgi);
+		_atexit_m((delegate*<void>)&VectorCleanup);
 	}
 
-	internal static unsafe void* DeleteWordVector(std.ux* vector, uint flags)
+	internal static unsafe void* DeleteWordVector(std.WordVector* vector, uint flags)
 	{
 		TidyWordVector(vector);
 		// Bit 0 of the flags decides whether the vector object itself is freed after its contents.
@@ -646,7 +646,7 @@ internal partial class Module1
 		return vector;
 	}
 
-	internal static unsafe void* DeleteFileTimeVector(std.uy* vector, uint flags)
+	internal static unsafe void* DeleteFileTimeVector(std.FileTimeVector* vector, uint flags)
 	{
 		TidyFileTimeVector(vector);
 		if ((flags & 1u) != 0u)
@@ -662,17 +662,17 @@ internal partial class Module1
 		// fits in 32 bits, since 119304647 * 36 = 4294967292. Any larger count requests
 		// uint.MaxValue bytes instead of wrapping to a small block.
 		uint byteCount = size <= 119304647u ? size * 36u : uint.MaxValue;
-		*(int*)guard = (int)cpo(byteCount);
+		*(int*)guard = (int)NewArray(byteCount);
 		return guard;
 	}
 
 	internal static unsafe void DestroyMessageGuard(CUniMessagePtrGuard* guard)
 	{
 		// Frees the block whose address was stored in the guard's first word at construction.
-		cpj((void*)*(int*)guard);
+		DeleteArray((void*)*(int*)guard);
 	}
 
-	internal static unsafe std.ux* ConstructWordVector(std.ux* vector)
+	internal static unsafe std.WordVector* ConstructWordVector(std.WordVector* vector)
 	{
 		*(int*)vector = 0;
 		*(int*)((byte*)vector + 4) = 0;
@@ -680,19 +680,19 @@ internal partial class Module1
 		return vector;
 	}
 
-	internal static unsafe void DestroyWordVector(std.ux* vector)
+	internal static unsafe void DestroyWordVector(std.WordVector* vector)
 	{
 		TidyWordVector(vector);
 	}
 
-	internal static unsafe uint WordVectorSize(std.ux* vector)
+	internal static unsafe uint WordVectorSize(std.WordVector* vector)
 	{
 		// The three words of the vector are first, last and end-of-storage. The byte distance is
 		// shifted right by 1 to count two-byte elements, so 6 bytes gives 3.
 		return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 1);
 	}
 
-	internal static unsafe std.uy* ConstructFileTimeVector(std.uy* vector)
+	internal static unsafe std.FileTimeVector* ConstructFileTimeVector(std.FileTimeVector* vector)
 	{
 		*(int*)vector = 0;
 		*(int*)((byte*)vector + 4) = 0;
@@ -700,37 +700,37 @@ internal partial class Module1
 		return vector;
 	}
 
-	internal static unsafe void DestroyFileTimeVector(std.uy* vector)
+	internal static unsafe void DestroyFileTimeVector(std.FileTimeVector* vector)
 	{
 		TidyFileTimeVector(vector);
 	}
 
-	internal static unsafe uint FileTimeVectorSize(std.uy* vector)
+	internal static unsafe uint FileTimeVectorSize(std.FileTimeVector* vector)
 	{
 		// The byte distance is shifted right by 3 because each element is 8 bytes, so 24 bytes
 		// gives 3.
 		return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 3);
 	}
 
-	internal static unsafe std.vc* WordVectorBegin(std.ux* vector, std.vc* result)
+	internal static unsafe std.WordIterator* WordVectorBegin(std.WordVector* vector, std.WordIterator* result)
 	{
 		*(int*)result = *(int*)vector;
 		return result;
 	}
 
-	internal static unsafe std.vc* WordVectorEnd(std.ux* vector, std.vc* result)
+	internal static unsafe std.WordIterator* WordVectorEnd(std.WordVector* vector, std.WordIterator* result)
 	{
 		*(int*)result = *(int*)((byte*)vector + 4);
 		return result;
 	}
 
-	internal static unsafe void TidyWordVector(std.ux* vector)
+	internal static unsafe void TidyWordVector(std.WordVector* vector)
 	{
 		// A null first pointer means no storage was ever allocated, so there is nothing to free.
 		// This also makes repeated calls harmless.
 		if (*(int*)vector != 0)
 		{
-			cpp((std._Container_base0*)vector);
+			ContainerBaseOrphanAll((std._Container_base0*)vector);
 			// All three words are zeroed after the free, so later size and capacity reads give 0
 			// and a second tidy skips the delete.
 			delete((void*)*(int*)vector);
@@ -740,12 +740,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.vd* ConstructWordAllocator(std.vd* allocator)
+	internal static unsafe std.WordAllocator* ConstructWordAllocator(std.WordAllocator* allocator)
 	{
 		return allocator;
 	}
 
-	internal static unsafe std.ve* ConstructWordVectorValue(std.ve* value, std.vd* allocator)
+	internal static unsafe std.WordVectorVal* ConstructWordVectorValue(std.WordVectorVal* value, std.WordAllocator* allocator)
 	{
 		*(int*)value = 0;
 		*(int*)((byte*)value + 4) = 0;
@@ -753,28 +753,28 @@ internal partial class Module1
 		return value;
 	}
 
-	internal static unsafe std.vf* GetWordAllocator(std.ve* value, std.vf* result)
+	internal static unsafe std.WordAl* GetWordAllocator(std.WordVectorVal* value, std.WordAl* result)
 	{
 		return result;
 	}
 
-	internal static unsafe std.vi* FileTimeVectorBegin(std.uy* vector, std.vi* result)
+	internal static unsafe std.FileTimeIterator* FileTimeVectorBegin(std.FileTimeVector* vector, std.FileTimeIterator* result)
 	{
 		*(int*)result = *(int*)vector;
 		return result;
 	}
 
-	internal static unsafe std.vi* FileTimeVectorEnd(std.uy* vector, std.vi* result)
+	internal static unsafe std.FileTimeIterator* FileTimeVectorEnd(std.FileTimeVector* vector, std.FileTimeIterator* result)
 	{
 		*(int*)result = *(int*)((byte*)vector + 4);
 		return result;
 	}
 
-	internal static unsafe void TidyFileTimeVector(std.uy* vector)
+	internal static unsafe void TidyFileTimeVector(std.FileTimeVector* vector)
 	{
 		if (*(int*)vector != 0)
 		{
-			cpp((std._Container_base0*)vector);
+			ContainerBaseOrphanAll((std._Container_base0*)vector);
 			delete((void*)*(int*)vector);
 			*(int*)vector = 0;
 			*(int*)((byte*)vector + 4) = 0;
@@ -782,12 +782,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.vj* ConstructFileTimeAllocator(std.vj* allocator)
+	internal static unsafe std.FileTimeAllocator* ConstructFileTimeAllocator(std.FileTimeAllocator* allocator)
 	{
 		return allocator;
 	}
 
-	internal static unsafe std.vk* ConstructFileTimeVectorValue(std.vk* value, std.vj* allocator)
+	internal static unsafe std.FileTimeVectorVal* ConstructFileTimeVectorValue(std.FileTimeVectorVal* value, std.FileTimeAllocator* allocator)
 	{
 		*(int*)value = 0;
 		*(int*)((byte*)value + 4) = 0;
@@ -795,34 +795,34 @@ internal partial class Module1
 		return value;
 	}
 
-	internal static unsafe std.vl* GetFileTimeAllocator(std.vk* value, std.vl* result)
+	internal static unsafe std.FileTimeAl* GetFileTimeAllocator(std.FileTimeVectorVal* value, std.FileTimeAl* result)
 	{
 		return result;
 	}
 
-	internal static unsafe uint WordVectorUnusedCapacity(std.ux* vector)
+	internal static unsafe uint WordVectorUnusedCapacity(std.WordVector* vector)
 	{
 		// The spare room is end-of-storage minus last, counted in two-byte elements.
 		return (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 1);
 	}
 
-	internal static unsafe uint WordVectorMaxSize(std.ux* vector)
+	internal static unsafe uint WordVectorMaxSize(std.WordVector* vector)
 	{
 		// The limit on element count for two-byte elements.
 		return 2147483647u;
 	}
 
-	internal static unsafe void ClearWordVector(std.ux* vector)
+	internal static unsafe void ClearWordVector(std.WordVector* vector)
 	{
-		cpp((std._Container_base0*)vector);
+		ContainerBaseOrphanAll((std._Container_base0*)vector);
 		*(int*)((byte*)vector + 4) = *(int*)vector;
 	}
 
-	internal static unsafe void DestroyWords(std.ux* vector, ushort* _First, ushort* _Last)
+	internal static unsafe void DestroyWords(std.WordVector* vector, ushort* _First, ushort* _Last)
 	{
 	}
 
-	internal static unsafe uint GrowWordVectorTo(std.ux* vector, uint _Count)
+	internal static unsafe uint GrowWordVectorTo(std.WordVector* vector, uint _Count)
 	{
 		uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 1);
 		uint half = capacity >> 1;
@@ -834,17 +834,17 @@ internal partial class Module1
 		return grown >= _Count ? grown : _Count;
 	}
 
-	internal static unsafe std.vf* CopyWordAllocator(std.vf* allocator)
+	internal static unsafe std.WordAl* CopyWordAllocator(std.WordAl* allocator)
 	{
 		return allocator;
 	}
 
-	internal static unsafe void DeallocateWords(std.vf* allocator, ushort* _Ptr, uint _Count)
+	internal static unsafe void DeallocateWords(std.WordAl* allocator, ushort* _Ptr, uint _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe std.vo* ConstructWordVectorStorage(std.vo* storage)
+	internal static unsafe std.WordVectorStorage* ConstructWordVectorStorage(std.WordVectorStorage* storage)
 	{
 		*(int*)storage = 0;
 		*(int*)((byte*)storage + 4) = 0;
@@ -852,28 +852,28 @@ internal partial class Module1
 		return storage;
 	}
 
-	internal static unsafe uint FileTimeVectorUnusedCapacity(std.uy* vector)
+	internal static unsafe uint FileTimeVectorUnusedCapacity(std.FileTimeVector* vector)
 	{
 		// The spare room is counted in eight-byte elements.
 		return (uint)(*(int*)((byte*)vector + 8) - *(int*)((byte*)vector + 4) >> 3);
 	}
 
-	internal static unsafe uint FileTimeVectorMaxSize(std.uy* vector)
+	internal static unsafe uint FileTimeVectorMaxSize(std.FileTimeVector* vector)
 	{
 		return 536870911u;
 	}
 
-	internal static unsafe void ClearFileTimeVector(std.uy* vector)
+	internal static unsafe void ClearFileTimeVector(std.FileTimeVector* vector)
 	{
-		cpp((std._Container_base0*)vector);
+		ContainerBaseOrphanAll((std._Container_base0*)vector);
 		*(int*)((byte*)vector + 4) = *(int*)vector;
 	}
 
-	internal static unsafe void DestroyFileTimes(std.uy* vector, _FILETIME* _First, _FILETIME* _Last)
+	internal static unsafe void DestroyFileTimes(std.FileTimeVector* vector, _FILETIME* _First, _FILETIME* _Last)
 	{
 	}
 
-	internal static unsafe uint GrowFileTimeVectorTo(std.uy* vector, uint _Count)
+	internal static unsafe uint GrowFileTimeVectorTo(std.FileTimeVector* vector, uint _Count)
 	{
 		uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 3);
 		uint half = capacity >> 1;
@@ -883,17 +883,17 @@ internal partial class Module1
 		return grown >= _Count ? grown : _Count;
 	}
 
-	internal static unsafe std.vl* CopyFileTimeAllocator(std.vl* allocator)
+	internal static unsafe std.FileTimeAl* CopyFileTimeAllocator(std.FileTimeAl* allocator)
 	{
 		return allocator;
 	}
 
-	internal static unsafe void DeallocateFileTimes(std.vl* allocator, _FILETIME* _Ptr, uint _Count)
+	internal static unsafe void DeallocateFileTimes(std.FileTimeAl* allocator, _FILETIME* _Ptr, uint _Count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe std.vp* ConstructFileTimeVectorStorage(std.vp* storage)
+	internal static unsafe std.FileTimeVectorStorage* ConstructFileTimeVectorStorage(std.FileTimeVectorStorage* storage)
 	{
 		*(int*)storage = 0;
 		*(int*)((byte*)storage + 4) = 0;
@@ -901,65 +901,65 @@ internal partial class Module1
 		return storage;
 	}
 
-	internal static unsafe std.vc* ConstructWordIterator(std.vc* iterator, ushort* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.WordIterator* ConstructWordIterator(std.WordIterator* iterator, ushort* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 
-	internal static unsafe std.vc* AdvanceWordIterator(std.vc* iterator, int _Off)
+	internal static unsafe std.WordIterator* AdvanceWordIterator(std.WordIterator* iterator, int _Off)
 	{
 		*(int*)iterator += _Off << 1;
 		return iterator;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool WordIteratorEquals(std.uz* iterator, std.uz* _Right)
+	internal static unsafe bool WordIteratorEquals(std.ConstWordIterator* iterator, std.ConstWordIterator* _Right)
 	{
 		return *(int*)iterator == *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool WordIteratorNotEquals(std.uz* iterator, std.uz* _Right)
+	internal static unsafe bool WordIteratorNotEquals(std.ConstWordIterator* iterator, std.ConstWordIterator* _Right)
 	{
 		return *(int*)iterator != *(int*)_Right;
 	}
 
-	internal static unsafe std.vi* ConstructFileTimeIterator(std.vi* iterator, _FILETIME* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.FileTimeIterator* ConstructFileTimeIterator(std.FileTimeIterator* iterator, _FILETIME* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 
-	internal static unsafe std.vi* AdvanceFileTimeIterator(std.vi* iterator, int _Off)
+	internal static unsafe std.FileTimeIterator* AdvanceFileTimeIterator(std.FileTimeIterator* iterator, int _Off)
 	{
 		*(int*)iterator += _Off << 3;
 		return iterator;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool FileTimeIteratorEquals(std.va* iterator, std.va* _Right)
+	internal static unsafe bool FileTimeIteratorEquals(std.ConstFileTimeIterator* iterator, std.ConstFileTimeIterator* _Right)
 	{
 		return *(int*)iterator == *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool FileTimeIteratorNotEquals(std.va* iterator, std.va* _Right)
+	internal static unsafe bool FileTimeIteratorNotEquals(std.ConstFileTimeIterator* iterator, std.ConstFileTimeIterator* _Right)
 	{
 		return *(int*)iterator != *(int*)_Right;
 	}
 
-	internal static unsafe uint WordVectorCapacity(std.ux* vector)
+	internal static unsafe uint WordVectorCapacity(std.WordVector* vector)
 	{
 		return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 1);
 	}
 
-	internal static unsafe void DeallocateWordBlock(std.vd* allocator, ushort* _Ptr, uint count)
+	internal static unsafe void DeallocateWordBlock(std.WordAllocator* allocator, ushort* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe ushort* AllocateWords(std.vf* allocator, uint _Count)
+	internal static unsafe ushort* AllocateWords(std.WordAl* allocator, uint _Count)
 	{
 		// A zero count returns null with no allocation and no error.
 		if (_Count == 0u)
@@ -978,26 +978,26 @@ internal partial class Module1
 		}
 		// This point is reached for an oversized count or a failed allocation. The caller still
 		// gets null if the handler returns.
-		cpd();
+		ThrowBadAlloc();
 		return null;
 	}
 
-	internal static unsafe uint WordAllocatorMaxSize(std.vf* allocator)
+	internal static unsafe uint WordAllocatorMaxSize(std.WordAl* allocator)
 	{
 		return 2147483647u;
 	}
 
-	internal static unsafe uint FileTimeVectorCapacity(std.uy* vector)
+	internal static unsafe uint FileTimeVectorCapacity(std.FileTimeVector* vector)
 	{
 		return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 3);
 	}
 
-	internal static unsafe void DeallocateFileTimeBlock(std.vj* allocator, _FILETIME* _Ptr, uint count)
+	internal static unsafe void DeallocateFileTimeBlock(std.FileTimeAllocator* allocator, _FILETIME* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe _FILETIME* AllocateFileTimes(std.vl* allocator, uint _Count)
+	internal static unsafe _FILETIME* AllocateFileTimes(std.FileTimeAl* allocator, uint _Count)
 	{
 		if (_Count == 0u)
 		{
@@ -1012,48 +1012,48 @@ internal partial class Module1
 				return (_FILETIME*)block;
 			}
 		}
-		cpd();
+		ThrowBadAlloc();
 		return null;
 	}
 
-	internal static unsafe uint FileTimeAllocatorMaxSize(std.vl* allocator)
+	internal static unsafe uint FileTimeAllocatorMaxSize(std.FileTimeAl* allocator)
 	{
 		return 536870911u;
 	}
 
-	internal static unsafe std.uz* ConstructConstWordIterator(std.uz* iterator, ushort* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.ConstWordIterator* ConstructConstWordIterator(std.ConstWordIterator* iterator, ushort* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 
-	internal static unsafe std.uz* AdvanceConstWordIterator(std.uz* iterator, int _Off)
+	internal static unsafe std.ConstWordIterator* AdvanceConstWordIterator(std.ConstWordIterator* iterator, int _Off)
 	{
 		*(int*)iterator += _Off << 1;
 		return iterator;
 	}
 
-	internal static unsafe void CheckWordIteratorsCompatible(std.uz* iterator, std.uz* other)
+	internal static unsafe void CheckWordIteratorsCompatible(std.ConstWordIterator* iterator, std.ConstWordIterator* other)
 	{
 	}
 
-	internal static unsafe std.va* ConstructConstFileTimeIterator(std.va* iterator, _FILETIME* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.ConstFileTimeIterator* ConstructConstFileTimeIterator(std.ConstFileTimeIterator* iterator, _FILETIME* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 
-	internal static unsafe std.va* AdvanceConstFileTimeIterator(std.va* iterator, int _Off)
+	internal static unsafe std.ConstFileTimeIterator* AdvanceConstFileTimeIterator(std.ConstFileTimeIterator* iterator, int _Off)
 	{
 		*(int*)iterator += _Off << 3;
 		return iterator;
 	}
 
-	internal static unsafe void CheckFileTimeIteratorsCompatible(std.va* iterator, std.va* other)
+	internal static unsafe void CheckFileTimeIteratorsCompatible(std.ConstFileTimeIterator* iterator, std.ConstFileTimeIterator* other)
 	{
 	}
 
-	internal static unsafe ushort* AllocateWordBlock(std.vd* allocator, uint _Count)
+	internal static unsafe ushort* AllocateWordBlock(std.WordAllocator* allocator, uint _Count)
 	{
 		if (_Count == 0u)
 		{
@@ -1067,16 +1067,16 @@ internal partial class Module1
 				return (ushort*)block;
 			}
 		}
-		cpd();
+		ThrowBadAlloc();
 		return null;
 	}
 
-	internal static unsafe uint WordAllocatorTraitsMaxSize(std.vd* _Al)
+	internal static unsafe uint WordAllocatorTraitsMaxSize(std.WordAllocator* _Al)
 	{
 		return 2147483647u;
 	}
 
-	internal static unsafe _FILETIME* AllocateFileTimeBlock(std.vj* allocator, uint _Count)
+	internal static unsafe _FILETIME* AllocateFileTimeBlock(std.FileTimeAllocator* allocator, uint _Count)
 	{
 		if (_Count == 0u)
 		{
@@ -1090,29 +1090,29 @@ internal partial class Module1
 				return (_FILETIME*)block;
 			}
 		}
-		cpd();
+		ThrowBadAlloc();
 		return null;
 	}
 
-	internal static unsafe uint FileTimeAllocatorTraitsMaxSize(std.vj* _Al)
+	internal static unsafe uint FileTimeAllocatorTraitsMaxSize(std.FileTimeAllocator* _Al)
 	{
 		return 536870911u;
 	}
 
-	internal static unsafe uint WordBlockAllocatorMaxSize(std.vd* allocator)
+	internal static unsafe uint WordBlockAllocatorMaxSize(std.WordAllocator* allocator)
 	{
 		return 2147483647u;
 	}
 
-	internal static unsafe uint FileTimeBlockAllocatorMaxSize(std.vj* allocator)
+	internal static unsafe uint FileTimeBlockAllocatorMaxSize(std.FileTimeAllocator* allocator)
 	{
 		return 536870911u;
 	}
 
-	internal static unsafe void DefaultFillFileTimes(_FILETIME* _First, uint _Count, std.vl* _Al)
+	internal static unsafe void DefaultFillFileTimes(_FILETIME* _First, uint _Count, std.FileTimeAl* _Al)
 	{
 		var iteratorTag = default(std._Nonscalar_ptr_iterator_tag);
-		ckm(_First, _Count, _Al, null, iteratorTag);
+		DefaultFillFileTimesNonscalar(_First, _Count, _Al, null, iteratorTag);
 	}
 
 	internal static unsafe ushort* CopyWords(ushort* _First, ushort* _Last, ushort* _Dest)
@@ -1123,7 +1123,7 @@ internal partial class Module1
 		return (ushort*)((byte*)_Dest + byteCount);
 	}
 
-	internal static unsafe void DestroyWordRange(ushort* _First, ushort* _Last, std.vf* _Al)
+	internal static unsafe void DestroyWordRange(ushort* _First, ushort* _Last, std.WordAl* _Al)
 	{
 	}
 }

@@ -34,7 +34,7 @@ internal partial class Module1
     {
         *(int*) self = 0;
         *(int*) ((IntPtr) self + 4) = 0;
-        Module1.asn(self, _Right);
+        Module1.IteratorBaseAdopt(self, _Right);
         return self;
     }
 
@@ -185,9 +185,9 @@ internal partial class Module1
 
     internal static unsafe byte* BufferGetData(CMyBuffer* self) => (byte*) *(int*) ((IntPtr) self + 16);
 
-    internal static unsafe CMyBuffer* BufferAppend(CMyBuffer* self, cu* val)
+    internal static unsafe CMyBuffer* BufferAppend(CMyBuffer* self, CIndString* val)
     {
-        Module1.att(self, val);
+        Module1.BufferAppendText(self, val);
         return self;
     }
 
@@ -282,10 +282,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void AlarmItemDestroy(CAlarmItem* self)
     {
-        Module1.IndStringClear((cu*) ((IntPtr) self + 76));
-        Module1.IndStringClear((cu*) ((IntPtr) self + 216));
-        Module1.IndStringClear((cu*) ((IntPtr) self + 356));
-        Module1.IndStringClear((cu*) ((IntPtr) self + 496));
+        Module1.IndStringClear((CIndString*) ((IntPtr) self + 76));
+        Module1.IndStringClear((CIndString*) ((IntPtr) self + 216));
+        Module1.IndStringClear((CIndString*) ((IntPtr) self + 356));
+        Module1.IndStringClear((CIndString*) ((IntPtr) self + 496));
     }
 
     internal static unsafe ATL.CAtlException* AtlExceptionConstruct(ATL.CAtlException* self, int hr)
@@ -313,7 +313,7 @@ internal partial class Module1
         char* number = Module1.ComBstrCopy(src);
         *(int*) self = (int) number;
         if (*(int*) src != 0 && number == null)
-            Module1.aud(-2147024882);
+            Module1.AtlThrow(-2147024882);
         return self;
     }
 
@@ -342,7 +342,7 @@ internal partial class Module1
         {
             *(short*) self = (short) 10;
             *(int*) ((IntPtr) self + 8) = hr;
-            Module1.aud(hr);
+            Module1.AtlThrow(hr);
         }
         return self;
     }
@@ -358,7 +358,7 @@ internal partial class Module1
             return;
         *(short*) self = (short) 10;
         *(int*) ((IntPtr) self + 8) = hr;
-        Module1.aud(hr);
+        Module1.AtlThrow(hr);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -387,9 +387,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Registers awb to run at process exit.
+    /// Registers ReleaseManagedClassFactories to run at process exit.
     /// </summary>
-    internal static unsafe void RegisterClassFactoriesCleanup() => Module1._atexit_m((delegate*<void>) (&Module1.awb));
+    internal static unsafe void RegisterClassFactoriesCleanup() => Module1._atexit_m((delegate*<void>) (&Module1.ReleaseManagedClassFactories));
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe ATL.CRegKey* RegKeyMoveConstruct(ATL.CRegKey* self, ATL.CRegKey* key)
@@ -442,7 +442,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool StringDataIsLocked(ATL.CStringData* self) => *(int*) ((IntPtr) self + 12) < 0;
 
-    internal static unsafe void RuntimeErrorDestroy(std.runtime_error* self) => Module1.cpm((std.exception*) self);
+    internal static unsafe void RuntimeErrorDestroy(std.runtime_error* self) => Module1.ExceptionDestruct((std.exception*) self);
 
     internal static unsafe bool ErrorCategoryEquals(std.error_category* self, std.error_category* _Right) => (IntPtr) self == (IntPtr) _Right;
 
@@ -491,15 +491,15 @@ internal partial class Module1
         return (int) self == *(int*) ((IntPtr) _Code + 4) && *(int*) _Code == _Errval;
     }
 
-    internal static unsafe void SystemErrorDestroy(std.system_error* self) => Module1.cpm((std.exception*) self);
+    internal static unsafe void SystemErrorDestroy(std.system_error* self) => Module1.ExceptionDestruct((std.exception*) self);
 
-    internal static unsafe void IosFailureDestroy(std.ios_base.failure* self) => Module1.cpm((std.exception*) self);
+    internal static unsafe void IosFailureDestroy(std.ios_base.failure* self) => Module1.ExceptionDestruct((std.exception*) self);
 
     /// <summary>
     /// Text field layout: 64 inline wide chars start at offset 4 (4 + 64 * 2 = 132), the heap
     /// pointer is at 132 and its length at 136. A null heap pointer means the inline copy is live.
     /// </summary>
-    internal static unsafe char* IndStringGetValue(cu* self)
+    internal static unsafe char* IndStringGetValue(CIndString* self)
     {
         char* pointer = (char*) *(int*) ((IntPtr) self + 132);
         char* chPtr = pointer != null ? pointer : (char*) ((IntPtr) self + 4);
@@ -510,7 +510,7 @@ internal partial class Module1
     /// Without a heap block the limit is the 64-char inline array. Otherwise it is the length
     /// stored with the block.
     /// </summary>
-    internal static unsafe int IndStringGetMaxLength(cu* self)
+    internal static unsafe int IndStringGetMaxLength(CIndString* self)
     {
         int num;
         if (*(int*) ((IntPtr) self + 132) == 0)
@@ -520,14 +520,14 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe void IndStringInit(cu* self)
+    internal static unsafe void IndStringInit(CIndString* self)
     {
         *(short*) ((IntPtr) self + 4) = (short) 0;
         *(int*) ((IntPtr) self + 132) = 0;
         *(int*) ((IntPtr) self + 136) = 0;
     }
 
-    internal static unsafe void IndStringClear(cu* self)
+    internal static unsafe void IndStringClear(CIndString* self)
     {
         uint uInt32 = (uint) *(int*) ((IntPtr) self + 132);
         // Heap blocks of a text field are released with GlobalFree, so they must come from the
@@ -539,13 +539,13 @@ internal partial class Module1
         *(int*) ((IntPtr) self + 136) = 0;
     }
 
-    internal static unsafe cu* IndStringAssign(cu* self, char* szNewValue)
+    internal static unsafe CIndString* IndStringAssign(CIndString* self, char* szNewValue)
     {
         Module1.SetIndStringValue((char**) ((IntPtr) self + 132), (char*) ((IntPtr) self + 4), (int*) ((IntPtr) self + 136), 64, szNewValue);
         return self;
     }
 
-    internal static unsafe cu* IndStringAssign(cu* self, cu* newValue)
+    internal static unsafe CIndString* IndStringAssign(CIndString* self, CIndString* newValue)
     {
         // The source's live buffer is picked the same way as IndStringGetValue, heap when present
         // and otherwise inline, before copying.
@@ -555,22 +555,22 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe char* IndStringGetPointer(cu* self)
+    internal static unsafe char* IndStringGetPointer(CIndString* self)
     {
         uint num = (uint) *(int*) ((IntPtr) self + 132);
         char* chPtr = num == 0U ? (char*) ((IntPtr) self + 4) : (char*) num;
         return chPtr;
     }
 
-    internal static unsafe int IndStringLength(cu* self) => Module1.IndStringGetLength(self);
+    internal static unsafe int IndStringLength(CIndString* self) => Module1.IndStringGetLength(self);
 
-    internal static unsafe void CStringDestroy(ATL.fg* self) => Module1.ayz((ATL.gn*) self);
+    internal static unsafe void CStringDestroy(ATL.CString* self) => Module1.CSimpleStringDestroy((ATL.CSimpleString*) self);
 
-    internal static unsafe std.dn* AnsiStringConstruct(std.dn* self, sbyte* _Ptr)
+    internal static unsafe std.AnsiString* AnsiStringConstruct(std.AnsiString* self, sbyte* _Ptr)
     {
         *(int*) ((IntPtr) self + 16) = 0;
         *(int*) ((IntPtr) self + 20) = 0;
-        Module1.azc(self, false, 0U);
+        Module1.AnsiStringTidy(self, false, 0U);
         uint _Count;
         if (*_Ptr == (sbyte) 0)
         {
@@ -586,13 +586,13 @@ internal partial class Module1
             while (*sbytePtr != (sbyte) 0);
             _Count = (uint) (sbytePtr - _Ptr);
         }
-        Module1.aza(self, _Ptr, _Count);
+        Module1.AnsiStringAssign(self, _Ptr, _Count);
         return self;
     }
 
-    internal static unsafe void AnsiStringDestroy(std.dn* self) => Module1.azc(self, true, 0U);
+    internal static unsafe void AnsiStringDestroy(std.AnsiString* self) => Module1.AnsiStringTidy(self, true, 0U);
 
-    internal static unsafe char* IndStringGetBuffer(cu* self)
+    internal static unsafe char* IndStringGetBuffer(CIndString* self)
     {
         uint pByte = (uint) *(int*) ((IntPtr) self + 132);
         char* chPtr = pByte == 0U ? (char*) ((IntPtr) self + 4) : (char*) pByte;
@@ -603,7 +603,7 @@ internal partial class Module1
     /// The bounded scan covers the usual case. If no terminator appears within the limit, it falls
     /// back to an unbounded scan, so the result can exceed the limit.
     /// </summary>
-    internal static unsafe int IndStringGetLength(cu* self)
+    internal static unsafe int IndStringGetLength(CIndString* self)
     {
         uint uInt32 = (uint) *(int*) ((IntPtr) self + 132);
         int num1 = uInt32 != 0U ? *(int*) ((IntPtr) self + 136) : 64;
@@ -623,7 +623,7 @@ internal partial class Module1
         return (int) (chPtr - first);
     }
 
-    internal static unsafe std.dn* AnsiStringAssign(std.dn* self, sbyte* _Ptr)
+    internal static unsafe std.AnsiString* AnsiStringAssign(std.AnsiString* self, sbyte* _Ptr)
     {
         uint _Count;
         if (*_Ptr == (sbyte) 0)
@@ -640,29 +640,29 @@ internal partial class Module1
             while (*sbytePtr != (sbyte) 0);
             _Count = (uint) (sbytePtr - _Ptr);
         }
-        return Module1.aza(self, _Ptr, _Count);
+        return Module1.AnsiStringAssign(self, _Ptr, _Count);
     }
 
-    internal static unsafe uint AnsiStringLength(std.dn* self) => (uint) *(int*) ((IntPtr) self + 16);
+    internal static unsafe uint AnsiStringLength(std.AnsiString* self) => (uint) *(int*) ((IntPtr) self + 16);
 
-    internal static unsafe std.go* AllocatorConstruct(std.go* self) => self;
+    internal static unsafe std.AnsiCharAllocator* AllocatorConstruct(std.AnsiCharAllocator* self) => self;
 
-    internal static unsafe std.gp* StringValConstruct(std.gp* self, std.go* other)
+    internal static unsafe std.AnsiStringVal* StringValConstruct(std.AnsiStringVal* self, std.AnsiCharAllocator* other)
     {
         *(int*) ((IntPtr) self + 16) = 0;
         *(int*) ((IntPtr) self + 20) = 0;
         return self;
     }
 
-    internal static unsafe std.gq* StringValGetAllocator(std.gp* self, std.gq* result) => result;
+    internal static unsafe std.gq* StringValGetAllocator(std.AnsiStringVal* self, std.gq* result) => result;
 
     /// <summary>
     /// The string pointer points 16 bytes past its data header, and CStringGetData undoes the same
     /// offset.
     /// </summary>
-    internal static unsafe void CStringAttach(ATL.gn* self, ATL.CStringData* pData) => *(int*) self = (int) ((IntPtr) pData + 16);
+    internal static unsafe void CStringAttach(ATL.CSimpleString* self, ATL.CStringData* pData) => *(int*) self = (int) ((IntPtr) pData + 16);
 
-    internal static unsafe ATL.CStringData* CStringGetData(ATL.gn* self) => (ATL.CStringData*) (*(int*) self - 16);
+    internal static unsafe ATL.CStringData* CStringGetData(ATL.CSimpleString* self) => (ATL.CStringData*) (*(int*) self - 16);
 
     internal static unsafe std.gq* AllocatorGqConstruct(std.gq* self) => self;
 
@@ -684,14 +684,14 @@ internal partial class Module1
       Module1.memcpy_s((void*) pchDest, nDestLen << 1, (void*) pchSrc, (uint) (nChars << 1));
     }
 
-    internal static void ThrowOutOfMemory() => Module1.aud(-2147024882);
+    internal static void ThrowOutOfMemory() => Module1.AtlThrow(-2147024882);
 
     /// <summary>
     /// Small-buffer rule: a capacity (offset 20) below 16 means the chars live inline at self,
     /// otherwise self holds a heap pointer. The check is true only for a pointer within [begin,
     /// begin + size).
     /// </summary>
-    internal static unsafe bool AnsiStringInside(std.dn* self, sbyte* _Ptr)
+    internal static unsafe bool AnsiStringInside(std.AnsiString* self, sbyte* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -712,9 +712,9 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.go* AllocatorConstruct(std.go* self, std.go* other) => self;
+    internal static unsafe std.AnsiCharAllocator* AllocatorConstruct(std.AnsiCharAllocator* self, std.AnsiCharAllocator* other) => self;
 
-    internal static unsafe void AllocatorDeallocate(std.go* self, sbyte* _Ptr, uint count)
+    internal static unsafe void AllocatorDeallocate(std.AnsiCharAllocator* self, sbyte* _Ptr, uint count)
     {
         Module1.delete((void*) _Ptr);
     }
@@ -725,19 +725,19 @@ internal partial class Module1
     /// <summary>
     /// One below the largest 32-bit value.
     /// </summary>
-    internal static unsafe uint AnsiStringMaxSize(std.dn* self) => 4294967294U;
+    internal static unsafe uint AnsiStringMaxSize(std.AnsiString* self) => 4294967294U;
 
     internal static unsafe sbyte* AllocatorGqAllocate(std.gq* self, uint _Count)
     {
         void* intPtr = null;
-        // A zero count returns null without allocating. A failed allocation calls cpd and returns
-        // null.
+        // A zero count returns null without allocating. A failed allocation calls ThrowBadAlloc and
+        // returns null.
         if (_Count != 0U)
         {
             intPtr = Module1.@new(_Count);
             if (intPtr == null)
             {
-                Module1.cpd();
+                Module1.ThrowBadAlloc();
                 return null;
             }
         }
@@ -746,7 +746,7 @@ internal partial class Module1
 
     internal static unsafe uint AllocatorGqMaxSize(std.gq* self) => uint.MaxValue;
 
-    internal static unsafe sbyte* AllocatorAllocate(std.go* self, uint _Count)
+    internal static unsafe sbyte* AllocatorAllocate(std.AnsiCharAllocator* self, uint _Count)
     {
         void* intPtr = null;
         if (_Count != 0U)
@@ -754,16 +754,16 @@ internal partial class Module1
             intPtr = Module1.@new(_Count);
             if (intPtr == null)
             {
-                Module1.cpd();
+                Module1.ThrowBadAlloc();
                 return null;
             }
         }
         return (sbyte*) intPtr;
     }
 
-    internal static unsafe uint AllocatorTraitsMaxSize(std.go* _Al) => uint.MaxValue;
+    internal static unsafe uint AllocatorTraitsMaxSize(std.AnsiCharAllocator* _Al) => uint.MaxValue;
 
-    internal static unsafe uint AllocatorMaxSize(std.go* self) => uint.MaxValue;
+    internal static unsafe uint AllocatorMaxSize(std.AnsiCharAllocator* self) => uint.MaxValue;
 
     /// <summary>
     /// On a tie the left operand is returned.
@@ -802,7 +802,7 @@ internal partial class Module1
             intPtr = Module1.@new(_Count);
             if (intPtr == null)
             {
-                Module1.cpd();
+                Module1.ThrowBadAlloc();
                 return null;
             }
         }
@@ -811,7 +811,7 @@ internal partial class Module1
 
     internal static unsafe sbyte** ForwardPointer(sbyte** _Arg) => _Arg;
 
-    internal static unsafe void AllocatorTraitsConstructPointer(std.go* _Al, sbyte** _Ptr, sbyte** _V0)
+    internal static unsafe void AllocatorTraitsConstructPointer(std.AnsiCharAllocator* _Al, sbyte** _Ptr, sbyte** _V0)
     {
         bool flag = false;
         try
@@ -827,7 +827,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void AllocatorTraitsDestroyPointer(std.go* _Al, sbyte** _Ptr)
+    internal static unsafe void AllocatorTraitsDestroyPointer(std.AnsiCharAllocator* _Al, sbyte** _Ptr)
     {
     }
 
@@ -840,7 +840,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.ie* IeCopy(std.ie* self, std.ie* other) => self;
 
-    internal static unsafe void AllocatorConstructPointer(std.go* self, sbyte** _Ptr, sbyte** _V0)
+    internal static unsafe void AllocatorConstructPointer(std.AnsiCharAllocator* self, sbyte** _Ptr, sbyte** _V0)
     {
         bool flag = false;
         try
@@ -856,49 +856,50 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void AllocatorDestroyPointer(std.go* self, sbyte** _Ptr)
+    internal static unsafe void AllocatorDestroyPointer(std.AnsiCharAllocator* self, sbyte** _Ptr)
     {
     }
 
     internal static unsafe void DocumentContextDestroy(DebugData_DocumentContext* self)
     {
-        ATL.fg* b1 = (ATL.fg*) ((IntPtr) self + 4);
-        Module1.ayz((ATL.gn*) b1);
+        ATL.CString* b1 = (ATL.CString*) ((IntPtr) self + 4);
+        Module1.CSimpleStringDestroy((ATL.CSimpleString*) b1);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.ia* EnvironmentPairCopy(std.ia* self, std.ia* other)
+    internal static unsafe std.EnvironmentPair* EnvironmentPairCopy(std.EnvironmentPair* self, std.EnvironmentPair* other)
     {
         *(int*) self = *(int*) other;
-        // The leading int is copied directly, and the rest at offset 4 is copied by bbe.
-        Module1.bbe((DebugData_Environment*) ((IntPtr) self + 4), (DebugData_Environment*) ((IntPtr) other + 4));
+        // The leading int is copied directly, and the rest at offset 4 is copied by
+        // EnvironmentCopy.
+        Module1.EnvironmentCopy((DebugData_Environment*) ((IntPtr) self + 4), (DebugData_Environment*) ((IntPtr) other + 4));
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.ic* StackFramePairCopy(std.ic* self, std.ic* other)
+    internal static unsafe std.StackFramePair* StackFramePairCopy(std.StackFramePair* self, std.StackFramePair* other)
     {
         *(int*) self = *(int*) other;
-        // The leading int is copied directly, and the rest at offset 4 is copied by bbf.
-        Module1.bbf((DebugData_StackFrame*) ((IntPtr) self + 4), (DebugData_StackFrame*) ((IntPtr) other + 4));
+        // The leading int is copied directly, and the rest at offset 4 is copied by StackFrameCopy.
+        Module1.StackFrameCopy((DebugData_StackFrame*) ((IntPtr) self + 4), (DebugData_StackFrame*) ((IntPtr) other + 4));
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe ATL.fg* CStringCopyConstruct(ATL.fg* self, ATL.fg* strSrc)
+    internal static unsafe ATL.CString* CStringCopyConstruct(ATL.CString* self, ATL.CString* strSrc)
     {
-        // Shares or copies the source's header through azj, then points past that new header's 16
-        // bytes.
-        ATL.CStringData* cstringDataPtr = Module1.azj((ATL.CStringData*) (*(int*) strSrc - 16));
+        // Shares or copies the source's header through CStringCloneData, then points past that new
+        // header's 16 bytes.
+        ATL.CStringData* cstringDataPtr = Module1.CStringCloneData((ATL.CStringData*) (*(int*) strSrc - 16));
         *(int*) self = (int) ((IntPtr) cstringDataPtr + 16);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe ATL.gn* CStringBaseCopyConstruct(ATL.gn* self, ATL.gn* strSrc)
+    internal static unsafe ATL.CSimpleString* CStringBaseCopyConstruct(ATL.CSimpleString* self, ATL.CSimpleString* strSrc)
     {
         ATL.CStringData* pData = (ATL.CStringData*) (*(int*) strSrc - 16);
-        ATL.CStringData* cstringDataPtr = Module1.azj(pData);
+        ATL.CStringData* cstringDataPtr = Module1.CStringCloneData(pData);
         *(int*) self = (int) ((IntPtr) cstringDataPtr + 16);
         return self;
     }
@@ -928,47 +929,47 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void RegisterStaticCleanup() => Module1._atexit_m((delegate*<void>) (&Module1.bcw));
+    internal static unsafe void RegisterStaticCleanup() => Module1._atexit_m((delegate*<void>) (&Module1.StaticCleanup));
 
-    internal static unsafe std.fq* WideStringConstruct(std.fq* self)
+    internal static unsafe std.WideString* WideStringConstruct(std.WideString* self)
     {
         *(int*) ((IntPtr) self + 16) = 0;
         *(int*) ((IntPtr) self + 20) = 0;
-        Module1.bdn(self, false, 0U);
+        Module1.WideStringTidy(self, false, 0U);
         return self;
     }
 
-    internal static unsafe std.fq* WideStringConstruct(std.fq* self, std.fq* _Right)
+    internal static unsafe std.WideString* WideStringConstruct(std.WideString* self, std.WideString* _Right)
     {
         *(int*) ((IntPtr) self + 16) = 0;
         *(int*) ((IntPtr) self + 20) = 0;
-        Module1.bdn(self, false, 0U);
+        Module1.WideStringTidy(self, false, 0U);
         Module1.WideStringAssignRvalue(self, _Right);
         return self;
     }
 
-    internal static unsafe std.fq* WideStringMoveAssign(std.fq* self, std.fq* _Right)
+    internal static unsafe std.WideString* WideStringMoveAssign(std.WideString* self, std.WideString* _Right)
     {
         // Self-assignment is skipped, since tidying self first would destroy the data being moved.
         if (self != _Right)
         {
-            Module1.bdn(self, true, 0U);
+            Module1.WideStringTidy(self, true, 0U);
             Module1.WideStringAssignRvalue(self, _Right);
         }
         return self;
     }
 
-    internal static unsafe void WideStringDestroy(std.fq* self) => Module1.bdn(self, true, 0U);
+    internal static unsafe void WideStringDestroy(std.WideString* self) => Module1.WideStringTidy(self, true, 0U);
 
-    internal static unsafe uint WideStringLength(std.fq* self) => (uint) *(int*) ((IntPtr) self + 16);
+    internal static unsafe uint WideStringLength(std.WideString* self) => (uint) *(int*) ((IntPtr) self + 16);
 
-    internal static unsafe void WideStringReserve(std.fq* self, uint _Newcap)
+    internal static unsafe void WideStringReserve(std.WideString* self, uint _Newcap)
     {
         uint num = (uint) *(int*) ((IntPtr) self + 16);
         // Nothing happens when the new capacity is below the current size, already equals the
-        // capacity, or bdm fails. Otherwise the size is restored and the terminator rewritten in
-        // the new storage.
-        if (num > _Newcap || *(int*) ((IntPtr) self + 20) == (int) _Newcap || !Module1.bdm(self, _Newcap, true))
+        // capacity, or WideStringGrow fails. Otherwise the size is restored and the terminator
+        // rewritten in the new storage.
+        if (num > _Newcap || *(int*) ((IntPtr) self + 20) == (int) _Newcap || !Module1.WideStringGrow(self, _Newcap, true))
             return;
         *(int*) ((IntPtr) self + 16) = (int) num;
         char* pointer;
@@ -983,7 +984,7 @@ internal partial class Module1
         *(short*) ((int) (num * 2U) + (long) pointer) = (short) 0;
     }
 
-    internal static unsafe void WideStringAssignRvalue(std.fq* self, std.fq* _Right)
+    internal static unsafe void WideStringAssignRvalue(std.WideString* self, std.WideString* _Right)
     {
         // Capacity below 8 wide chars means inline storage, so size + 1 chars are copied to take
         // the terminator along. For a size of 5 that is 6 chars, 12 bytes.
@@ -1012,15 +1013,15 @@ internal partial class Module1
         *(int*) ((IntPtr) self + 16) = *(int*) ((IntPtr) _Right + 16);
         *(int*) ((IntPtr) self + 20) = *(int*) ((IntPtr) _Right + 20);
         // The source is reset to an empty, inline state so it stays usable after the move.
-        Module1.bdn(_Right, false, 0U);
+        Module1.WideStringTidy(_Right, false, 0U);
     }
 
-    internal static unsafe std.fq* WideStringAssignCopy(std.fq* self, std.fq* _Right)
+    internal static unsafe std.WideString* WideStringAssignCopy(std.WideString* self, std.WideString* _Right)
     {
-        return Module1.bdt(self, _Right, 0U, uint.MaxValue);
+        return Module1.WideStringAssign(self, _Right, 0U, uint.MaxValue);
     }
 
-    internal static unsafe std.pz* WideStringBegin(std.fq* self, std.pz* result)
+    internal static unsafe std.WideStringIterator* WideStringBegin(std.WideString* self, std.WideStringIterator* result)
     {
         char* pointer;
         if (8U <= (uint) *(int*) ((IntPtr) self + 20))
@@ -1035,7 +1036,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.pz* WideStringEnd(std.fq* self, std.pz* result)
+    internal static unsafe std.WideStringIterator* WideStringEnd(std.WideString* self, std.WideStringIterator* result)
     {
         char* pointer;
         if (8U <= (uint) *(int*) ((IntPtr) self + 20))
@@ -1050,12 +1051,12 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint WideStringSize(std.fq* self) => (uint) *(int*) ((IntPtr) self + 16);
+    internal static unsafe uint WideStringSize(std.WideString* self) => (uint) *(int*) ((IntPtr) self + 16);
 
     /// <summary>
     /// Size and terminator are updated together, so the chars always end at the size.
     /// </summary>
-    internal static unsafe void WideStringEos(std.fq* self, uint _Newsize)
+    internal static unsafe void WideStringEos(std.WideString* self, uint _Newsize)
     {
         *(int*) ((IntPtr) self + 16) = (int) _Newsize;
         char* pointer;

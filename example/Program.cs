@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using StudioToolkitWrapper;
 
 /// <summary>
-/// Does what a program using the library does, once, and prints each job's result: a line an item.
+/// Does what a program using the library does, once, and prints each result: a line an item.
 /// </summary>
 class Program
 {

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the SCADA runtime DLL OperTraceSmaWrapper-AIO.dll, which cannot be had here.
- * It is not the runtime: it exports only the entry points the library's jobs call and answers
+ * It is not the runtime: it exports only the entry points the library calls and answers
  * them from plain text files in the folder named by TOOLKIT_RUNTIME_DATA (default: the current
  * folder). Built with gcc as a Linux shared object under the DLL's name, beside the assembly.
  *

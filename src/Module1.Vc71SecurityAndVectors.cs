@@ -274,7 +274,7 @@ internal partial class Module1
 		// The source length is measured with no practical limit. The loop below runs only if
 		// wcsnlen reaches that limit.
 		long measuredSource = wcsnlen(source, uint.MaxValue);
-		if (measuredSource >= 4294967295L)
+		if (measuredSource >= uint.MaxValue)
 		{
 			char* end = source;
 			while (*end != '\0')
@@ -601,7 +601,7 @@ internal partial class Module1
 		int currentLength = IndStringGetLength(text);
 		uint appendLength;
 		long measured = wcsnlen(psz, uint.MaxValue);
-		if (measured >= 4294967295L)
+		if (measured >= uint.MaxValue)
 		{
 			char* end = psz;
 			while (*end != '\0')
@@ -968,7 +968,7 @@ internal partial class Module1
 		}
 		// The limit keeps _Count << 1 from passing 32 bits. Larger counts go to the failure
 		// handler.
-		if (_Count <= 2147483647u)
+		if (_Count <= int.MaxValue)
 		{
 			void* block = @new(_Count << 1);
 			if (block != null)
@@ -1059,7 +1059,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		if (_Count <= 2147483647u)
+		if (_Count <= int.MaxValue)
 		{
 			void* block = @new(_Count << 1);
 			if (block != null)

@@ -1042,8 +1042,8 @@ internal partial class Module1
 	{
 		*(int*)_Capacity = *(int*)_Capacity + 1;
 		uint num = (uint)(*(int*)_Capacity);
-		// Counts above 0x7FFFFFFF would overflow when doubled into a byte size.
-		if (num > 2147483647u)
+		// Counts above int.MaxValue would overflow when doubled into a byte size.
+		if (num > int.MaxValue)
 		{
 			ThrowBadArrayNewLength();
 		}
@@ -1158,7 +1158,7 @@ internal partial class Module1
 		{
 			num3 = _Newsize;
 		}
-		if (num3 > 0xFFFFFFFFu / width)
+		if (num3 > uint.MaxValue / width)
 		{
 			ThrowBadArrayNewLength();
 		}
@@ -2165,7 +2165,7 @@ internal partial class Module1
 		}
 		if (num + count >= destination_size)
 		{
-			int result = wcsncat_s(destination, destination_size, source, 0xFFFFFFFFu);
+			int result = wcsncat_s(destination, destination_size, source, uint.MaxValue);
 			*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
 			return result;
 		}
@@ -2244,9 +2244,8 @@ internal partial class Module1
 		}
 		else
 		{
-			int result2 = wcscat_s(destination, destination_size, source);
+			result = wcscat_s(destination, destination_size, source);
 			*(short*)((int)(destination_size * 2u) + (nint)destination - 2) = 0;
-			result = result2;
 		}
 		return result;
 	}
@@ -2650,7 +2649,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CUniMessagePtrGuard* MessagePtrGuardConstruct(CUniMessagePtrGuard* b, uint size)
 	{
-		uint num = ((size <= 119304647u) ? (size * 36) : 0xFFFFFFFFu);
+		uint num = ((size <= 119304647u) ? (size * 36) : uint.MaxValue);
 		*(int*)b = (int)NewArray(num);
 		return b;
 	}
@@ -2936,12 +2935,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool __scrt_is_safe_for_managed_code()
 	{
-		uint num = __scrt_native_dllmain_reason;
-		if (num == 0 || 1u == num)
-		{
-			return false;
-		}
-		return true;
+		uint reason = __scrt_native_dllmain_reason;
+		return reason != 0 && reason != 1u;
 	}
 
 	[SecuritySafeCritical]
@@ -2972,18 +2967,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeInitializationPending()
 	{
-		int result;
 		// Pending when either condition holds. The second condition also needs native startup
 		// state to be uninitialized.
-		if ((HasPerProcessInitializers() && !InitializedPerProcess) || (HasNativeInitializers() && !InitializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result != 0;
+		return (HasPerProcessInitializers() && !InitializedPerProcess) || (HasNativeInitializers() && !InitializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -3118,9 +3104,9 @@ internal partial class Module1
 			// The decrement is taken before the callback runs, but UninitializeDefaultDomain waits
 			// until the callback finishes, and only for the caller that brought AppDomainCount to
 			// zero.
-			bool flag = Interlocked.Decrement(ref AppDomainCount) == 0;
+			bool lastDomain = Interlocked.Decrement(ref AppDomainCount) == 0;
 			CallAppExitCallback();
-			if (flag)
+			if (lastDomain)
 			{
 				UninitializeDefaultDomain();
 			}
@@ -3139,9 +3125,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool num = Interlocked.Decrement(ref AppDomainCount) == 0;
+			bool lastDomain = Interlocked.Decrement(ref AppDomainCount) == 0;
 			CallAppExitCallback();
-			if (num)
+			if (lastDomain)
 			{
 				UninitializeDefaultDomain();
 			}
@@ -3181,13 +3167,13 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal static unsafe void LanguageSupportInitialize(LanguageSupport* pThis)
 	{
-		bool flag = false;
+		bool countRaised = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			GcRootSetString((GcRoot*)pThis, "The C++ module failed to load.\n");
 			// The increment sits in a finally inside a constrained region so that a thread abort
-			// cannot cut it short. flag is set only after it, so Cleanup undoes exactly the
+			// cannot cut it short. countRaised is set only after it, so Cleanup undoes exactly the
 			// increments that happened.
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
@@ -3196,7 +3182,7 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref AppDomainCount);
-				flag = true;
+				countRaised = true;
 			}
 			RunStartupSequence(pThis);
 		}
@@ -3204,7 +3190,7 @@ internal partial class Module1
 		{
 			// Without the increment there is nothing to undo. Calling Cleanup anyway would
 			// decrement a count this call never raised.
-			if (flag)
+			if (countRaised)
 			{
 				Cleanup(pThis, innerException);
 			}
@@ -3212,7 +3198,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (flag)
+			if (countRaised)
 			{
 				Cleanup(pThis, null);
 			}
@@ -3336,16 +3322,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockInitialized()
 	{
-		int result;
-		if (GetLockObject() == null)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return GetLockObject() != null;
 	}
 
 	/// <summary>
@@ -3448,14 +3425,13 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
 	{
-		bool flag = true;
 		delegate*<void> registered = null;
 		if (func == null)
 		{
 			return -1;
 		}
 		int result = -1;
-		if (TryEnterLock() == flag)
+		if (TryEnterLock())
 		{
 			try
 			{
@@ -3463,64 +3439,64 @@ internal partial class Module1
 				{
 					// Both pointers are decoded before any arithmetic, because an encoded value is
 					// not an address.
-					delegate*<void>* ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-					delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
-					int num = (int)((nint)ptr2 - (nint)ptr);
+					delegate*<void>* begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+					delegate*<void>* end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+					int usedBytes = (int)((nint)end - (nint)begin);
 					// Growth happens only when the used entries reach the capacity. For example,
 					// 32 entries with 128 bytes used gives 31 < 32, which triggers growth.
-					if ((uint)((int)(*__pexit_list_size) - 1) < (uint)num >> 2)
+					if ((uint)((int)(*__pexit_list_size) - 1) < (uint)usedBytes >> 2)
 					{
 						try
 						{
-							uint num2 = *__pexit_list_size * 4;
-							uint num4;
+							uint byteSize = *__pexit_list_size * 4;
+							uint addedBytes;
 							// The added size is the current byte size, capped at 2048 bytes. A
 							// 128-byte table becomes 256 bytes and a 4096-byte table becomes 6144.
-							if (num2 >= 2048)
+							if (byteSize >= 2048)
 							{
-								num4 = 2048u;
+								addedBytes = 2048u;
 							}
 							else
 							{
-								num4 = num2;
+								addedBytes = byteSize;
 							}
 							// ReAllocHGlobal may move the block, so the end pointer is rebuilt
-							// from the new base plus the old byte offset num.
-							IntPtr intPtr = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(num2 + num4)));
-							ptr2 = (delegate*<void>*)((nint)intPtr.ToPointer() + num);
-							ptr = (delegate*<void>*)intPtr.ToPointer();
-							uint num5 = *__pexit_list_size;
-							uint num7;
+							// from the new base plus the old byte offset usedBytes.
+							IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(byteSize + addedBytes)));
+							end = (delegate*<void>*)((nint)block.ToPointer() + usedBytes);
+							begin = (delegate*<void>*)block.ToPointer();
+							uint capacity = *__pexit_list_size;
+							uint addedEntries;
 							// Capacity grows by the matching number of entries, capped at 512. So
 							// 32 entries become 64, and 1024 become 1536.
-							if (512 >= num5)
+							if (512 >= capacity)
 							{
-								num7 = num5;
+								addedEntries = capacity;
 							}
 							else
 							{
-								num7 = 512u;
+								addedEntries = 512u;
 							}
-							*__pexit_list_size = num5 + num7;
+							*__pexit_list_size = capacity + addedEntries;
 						}
 						catch (OutOfMemoryException)
 						{
 							// A smaller growth is tried when the first ReAllocHGlobal throws. If
 							// this one throws too, the outer catch leaves registered null and the
 							// result stays -1.
-							IntPtr intPtr2 = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
-							ptr2 = (delegate*<void>*)((nint)intPtr2.ToPointer() - (nint)ptr + (nint)ptr2);
-							ptr = (delegate*<void>*)intPtr2.ToPointer();
+							IntPtr smallerBlock = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
+							end = (delegate*<void>*)((nint)smallerBlock.ToPointer() - (nint)begin + (nint)end);
+							begin = (delegate*<void>*)smallerBlock.ToPointer();
 							*__pexit_list_size += 4u;
 						}
 					}
-					*ptr2 = func;
+					*end = func;
 					// Entries are 4 bytes wide, the size of a function pointer in a 32-bit
 					// process.
-					ptr2 = (delegate*<void>*)((nint)ptr2 + 4);
+					end = (delegate*<void>*)((nint)end + 4);
 					registered = func;
-					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(ptr);
-					*__ponexitend_e = (delegate*<void>*)EncodePointer(ptr2);
+					*__ponexitbegin_e = (delegate*<void>*)EncodePointer(begin);
+					*__ponexitend_e = (delegate*<void>*)EncodePointer(end);
 				}
 				catch (OutOfMemoryException)
 				{
@@ -3543,13 +3519,13 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _atexit_m(delegate*<void> func)
 	{
-		fixed (uint* ptr = &__exit_list_size_m)
+		fixed (uint* size = &__exit_list_size_m)
 		{
-			fixed (delegate*<void>** ptr2 = &__onexitend_m)
+			fixed (delegate*<void>** end = &__onexitend_m)
 			{
-				fixed (delegate*<void>** ptr3 = &__onexitbegin_m)
+				fixed (delegate*<void>** begin = &__onexitbegin_m)
 				{
-					return _atexit_helper(func, ptr, ptr2, ptr3);
+					return _atexit_helper(func, size, end, begin);
 				}
 			}
 		}
@@ -3563,20 +3539,20 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void RunExitTable(delegate*<void>** __ponexitbegin_e, delegate*<void>** __ponexitend_e)
 	{
-		delegate*<void>* ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-		delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
-		if (ptr != null && ptr2 != null)
+		delegate*<void>* begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+		delegate*<void>* end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+		if (begin != null && end != null)
 		{
-			while ((nint)ptr2 > (nint)ptr)
+			while ((nint)end > (nint)begin)
 			{
-				ptr2 = (delegate*<void>*)((nint)ptr2 - 4);
-				delegate*<void> func = *ptr2;
+				end = (delegate*<void>*)((nint)end - 4);
+				delegate*<void> func = *end;
 				if (func != null)
 				{
 					func();
 				}
 			}
-			Marshal.FreeHGlobal(new IntPtr(ptr));
+			Marshal.FreeHGlobal(new IntPtr(begin));
 		}
 		*__ponexitbegin_e = null;
 		*__ponexitend_e = null;
@@ -3586,11 +3562,11 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void _exit_callback()
 	{
-		fixed (delegate*<void>** ptr = &__onexitbegin_m)
+		fixed (delegate*<void>** begin = &__onexitbegin_m)
 		{
-			fixed (delegate*<void>** ptr2 = &__onexitend_m)
+			fixed (delegate*<void>** end = &__onexitend_m)
 			{
-				RunExitTable(ptr, ptr2);
+				RunExitTable(begin, end);
 			}
 		}
 	}
@@ -3598,11 +3574,11 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void _app_exit_callback()
 	{
-		fixed (delegate*<void>** ptr = &__onexitbegin_app_domain)
+		fixed (delegate*<void>** begin = &__onexitbegin_app_domain)
 		{
-			fixed (delegate*<void>** ptr2 = &__onexitend_app_domain)
+			fixed (delegate*<void>** end = &__onexitend_app_domain)
 			{
-				RunExitTable(ptr, ptr2);
+				RunExitTable(begin, end);
 			}
 		}
 	}
@@ -3615,9 +3591,8 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
 			__onexitbegin_m = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_m = __onexitbegin_m;
@@ -3635,8 +3610,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;

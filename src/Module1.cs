@@ -152,17 +152,17 @@ internal partial class Module1
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ALWatcherSetTimeout(char* param_0, uint param_1);
+	internal static extern unsafe int ALWatcherSetTimeout(char* name, uint timeOut);
 
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ALWatcherRegister(char* param_0, uint param_1, uint param_2);
+	internal static extern unsafe int ALWatcherRegister(char* name, uint timeOut, uint queueSize);
 
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CAlarmItem* ALGetAlarmItem(int param_0);
+	internal static extern unsafe CAlarmItem* ALGetAlarmItem(int index);
 
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -172,12 +172,12 @@ internal partial class Module1
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ALWatcherDequeueAlarm(char* param_0, CAlarmItem* param_1);
+	internal static extern unsafe int ALWatcherDequeueAlarm(char* name, CAlarmItem* item);
 
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ALWatcherUnregister(char* param_0);
+	internal static extern unsafe int ALWatcherUnregister(char* name);
 
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -291,7 +291,7 @@ internal partial class Module1
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int DBGetValueFromDataSource(int param_0, char* param_1, int param_2);
+	internal static extern unsafe int DBGetValueFromDataSource(int column, char* buffer, int size);
 
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -305,7 +305,7 @@ internal partial class Module1
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int DBRequestFromDataSource(int param_0, char* param_1, char* param_2);
+	internal static extern unsafe int DBRequestFromDataSource(int exprType, char* name, char* condition);
 
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -567,7 +567,7 @@ internal partial class Module1
 	[DllImport("OperTraceSmaWrapper-AIO.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int TRGetSamplesBuffer(char* param_0, _FILETIME* param_1, _FILETIME* param_2, int param_3, int param_4, int param_5, int* param_6, byte** param_7);
+	internal static extern unsafe int TRGetSamplesBuffer(char* tag, _FILETIME* start, _FILETIME* end, int maxSamples, int shortTimeOut, int longTimeOut, int* count, byte** buffer);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]

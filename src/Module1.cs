@@ -1088,13 +1088,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Bit 0 of A_0 also frees the 12-byte vector object. The strings its elements point to are
+	/// Bit 0 of flags also frees the 12-byte vector object. The strings its elements point to are
 	/// never freed here.
 	/// </summary>
-	internal static unsafe void* StringVectorDeletingDestroy(std.StringVector* b, uint A_0)
+	internal static unsafe void* StringVectorDeletingDestroy(std.StringVector* b, uint flags)
 	{
 		StringVectorTidy(b);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			@delete((void*)b, 12u);
 		}
@@ -2616,13 +2616,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Bit 0 of A_0 also frees the 12-byte vector object itself. Without it, only the contents are
-	/// released.
+	/// Bit 0 of flags also frees the 12-byte vector object itself. Without it, only the contents
+	/// are released.
 	/// </summary>
-	internal static unsafe void* WordVectorDeletingDestroy(std.WordVector* b, uint A_0)
+	internal static unsafe void* WordVectorDeletingDestroy(std.WordVector* b, uint flags)
 	{
 		WordVectorTidy(b);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			@delete((void*)b, 12u);
 		}
@@ -2632,10 +2632,10 @@ internal partial class Module1
 	/// <summary>
 	/// Same rule as WordVectorDeletingDestroy for the _FILETIME vector.
 	/// </summary>
-	internal static unsafe void* FileTimeVectorDeletingDestroy(std.FileTimeVector* b, uint A_0)
+	internal static unsafe void* FileTimeVectorDeletingDestroy(std.FileTimeVector* b, uint flags)
 	{
 		FileTimeVectorTidy(b);
-		if ((A_0 & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			@delete((void*)b, 12u);
 		}
@@ -3097,7 +3097,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
-	internal static void DomainUnload(object A_0, EventArgs A_1)
+	internal static void DomainUnload(object source, EventArgs arguments)
 	{
 		if (DomainUnloadEventHandlerReferenceCount != 0 && Interlocked.Exchange(ref DomainUnloadHandled, 1) == 0)
 		{
